@@ -1,0 +1,6 @@
+namespace SA_CAN
+{
+	partial class CanPropertyUserControl
+	{
+	}
+}
