@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 using GarriNix.StickAnalyzerForCan.Resources;
-using GarriNix.StickAnalyzerForCan.Utility.Log;
 using GarriNix.StickAnalyzerForCan.Utility.Converter;
 
 namespace GarriNix.StickAnalyzerForCan.Device

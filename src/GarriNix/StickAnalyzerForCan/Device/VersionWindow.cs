@@ -149,7 +149,7 @@ namespace GarriNix.StickAnalyzerForCan.Device
             try
             {
                 DeviceManager.Instance.Open();
-                if (DeviceResult.DriverNormalEnd == DeviceManager.Instance.GetInformation(ref version))
+                if (ActionResult.Ok == DeviceManager.Instance.GetInformation(ref version))
                 {
                     outString = outString + version;
                 }

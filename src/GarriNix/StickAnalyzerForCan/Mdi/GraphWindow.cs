@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using SA_CAN;
 using C1.Win.C1Chart;
-using GarriNix.StickAnalyzerForCan.Analysis.BusLoad;
 using GarriNix.StickAnalyzerForCan.Event;
 using System.Collections;
 using System.Collections.Generic;
 
-using TSC_MEW_CMN;
-using HELIOS_API;
 using GarriNix.StickAnalyzerForCan.Device;
 
 namespace GarriNix.StickAnalyzerForCan.Mdi

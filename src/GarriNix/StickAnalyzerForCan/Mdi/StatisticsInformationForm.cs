@@ -149,7 +149,6 @@ namespace GarriNix.StickAnalyzerForCan.Mdi
 
 			// データテーブルを作成する
 			statisticsDataTable = new System.Data.DataTable();
-			this.statisticsDataGridView.DataSource = statisticsDataTable;
 
 			// 初期化
 			this.suspend = false;
@@ -175,6 +174,8 @@ namespace GarriNix.StickAnalyzerForCan.Mdi
 			// 値列の作成
 			System.Data.DataColumn valueHeaderColumn = new System.Data.DataColumn(valueHeaderText);
 			statisticsDataTable.Columns.Add(valueHeaderColumn);
+			// Bound once both columns exist: Mono's grid makes its columns only when the source is set.
+			this.statisticsDataGridView.DataSource = statisticsDataTable;
 
 			// ヘッダーサイズ設定
 			this.statisticsDataGridView.ColumnHeadersHeight = 23;

@@ -18,10 +18,10 @@ namespace GarriNix.StickAnalyzerForCan.Setting
             // Each of the 16 slots gets its own ReceiveId. Index i here pairs with control number
             // i+1 in every control list below, so the slot count and the order must stay the same
             // everywhere.
-            receiveIdList = new List<SA_CAN.ReceiveId>();
+            receiveIdList = new List<ReceiveId>();
             for (int i = 0; i < 16; ++i)
             {
-                SA_CAN.ReceiveId id = new SA_CAN.ReceiveId();
+                ReceiveId id = new ReceiveId();
                 id.Ide = 0;
                 // Both IDs start at -1 rather than 0. In CAN, 0 is a valid identifier, so 0 could
                 // not tell a slot that was never filled apart from one set to ID 0.

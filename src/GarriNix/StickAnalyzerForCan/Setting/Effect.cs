@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
-using GarriNix.StickAnalyzerForCan.SenderSettings;
 
 namespace GarriNix.StickAnalyzerForCan.Setting
 {

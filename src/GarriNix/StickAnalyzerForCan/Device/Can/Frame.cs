@@ -19,8 +19,7 @@ namespace GarriNix.StickAnalyzerForCan.Device.Can {
 		/// <summary>指定値で初期化を行います。</summary>
 		/// <param name="frame">フレーム種別</param>
 		/// <param name="type">ID種別</param>
-		public Frame(FrameType frame, IdType type)
-			: base() {
+		public Frame(FrameType frame, IdType type) {
 			this.frame = frame;
 			this.idType = type;
 			this.sendId = 0;

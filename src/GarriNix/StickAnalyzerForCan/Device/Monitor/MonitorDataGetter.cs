@@ -101,8 +101,11 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor
             byte[] stopData;
 
             stopData = new byte[20];
-            // タイムスタンプなし用
-            stopData[11] = 128;
+            // タイムスタンプなし用: carries the no-data ID 0x8FFFFFFF, not the overflow ID.
+            stopData[8] = byte.MaxValue;
+            stopData[9] = byte.MaxValue;
+            stopData[10] = byte.MaxValue;
+            stopData[11] = 143;
 
             try
             {

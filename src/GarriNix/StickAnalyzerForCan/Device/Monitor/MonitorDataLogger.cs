@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.Threading;
 using System.IO;
-using GarriNix.StickAnalyzerForCan.Device.Delegate;
 using GarriNix.StickAnalyzerForCan.Mdi;
 using GarriNix.StickAnalyzerForCan.Resources;
 

@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using GarriNix.StickAnalyzerForCan;
+
+namespace StickAnalyzerForCan.Tests
+{
+    /// <summary>Starts the main window once for all tests, as Program does.</summary>
+    internal static class TestProgram
+    {
+        internal static Main Start()
+        {
+            Main main = Main.Instance;
+            if (!main.Visible)
+            {
+                main.Show();
+            }
+            Application.DoEvents();
+            return main;
+        }
+    }
+}
