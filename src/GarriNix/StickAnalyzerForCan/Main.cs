@@ -48,6 +48,7 @@ namespace GarriNix.StickAnalyzerForCan
         private DateTime startTime;
         private string latestCanPath = string.Empty;
         private string latestEventPath = string.Empty;
+        private bool windowStatesLoaded;
         private readonly Timer monitorTimer = new Timer();
         private readonly StatusBar statusBar = new StatusBar();
         private readonly StatusBarPanel statusPanel = new StatusBarPanel();
@@ -98,8 +99,8 @@ namespace GarriNix.StickAnalyzerForCan
             settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuOption"), (s, e) => ShowOption())));
 
             MenuItem monitorMenu = new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuMonitor"));
-            startMenuItem = StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MonitorStart"), (s, e) => MonitorStart()));
-            stopMenuItem = new MenuItem(LocalizeLibrary.GetLocalizeValue("MonitorStop"), (s, e) => MonitorStop());
+            startMenuItem = StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuMonitorStart"), (s, e) => MonitorStart()));
+            stopMenuItem = new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuMonitorStop"), (s, e) => MonitorStop());
             stopMenuItem.Enabled = false;
             monitorMenu.MenuItems.Add(startMenuItem);
             monitorMenu.MenuItems.Add(stopMenuItem);
@@ -218,6 +219,10 @@ namespace GarriNix.StickAnalyzerForCan
             ShowChild(EventManager.Instance.graphWindow);
             ShowChild(StatisticsInformationForm.Instance);
             ShowChild(EventManager.Instance.txList);
+            if (!windowStatesLoaded)
+            {
+                LayoutMdi(MdiLayout.TileHorizontal);
+            }
             EventManager.Instance.GraphWindowInitialize();
             EventCountLabelChange();
         }
@@ -252,6 +257,7 @@ namespace GarriNix.StickAnalyzerForCan
             MdiWindowsState[] states = new MdiWindowsState[4];
             if (manager.ReadMdiWindowState(settingFile, ref states) == SettingFileResult.Success)
             {
+                windowStatesLoaded = true;
                 Form[] forms = WindowStateForms;
                 for (int i = 0; i < forms.Length; i++)
                 {

@@ -10,57 +10,36 @@ using GarriNix.StickAnalyzerForCan.Resources;
 
 namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
 {
-    /// <summary>
-    /// 送信イベントの登録・編集フォーム(旧TxSetting)
-    /// </summary>
+    /// <summary>送信イベントの登録・編集フォーム(旧TxSetting)</summary>
     /// <remarks>
     /// SendEventListが1つだけ生成し、オーナーなしのShowDialog()で使い回す。
     /// そのため送信イベントリストにはEventManager.Instance.txListから到達する。
     /// </remarks>
     internal class SendEventSettingForm : Form
     {
-        /// <summary>
-        /// デバイスのスロット数。送信イベントの総数と、(リモートID数 + 受信トリガーのイベント数)の上限
-        /// </summary>
+        /// <summary>デバイスのスロット数。送信イベントの総数と、(リモートID数 + 受信トリガーのイベント数)の上限</summary>
         private const int EVENT_SLOT_MAX = 16;
-        /// <summary>
-        /// 送信間隔の上限(単位 0:ms 1:s 2:min 3:h、いずれも8時間)。SettingFileLoaderと同じ範囲
-        /// </summary>
+        /// <summary>送信間隔の上限(単位 0:ms 1:s 2:min 3:h、いずれも8時間)。SettingFileLoaderと同じ範囲</summary>
         private static readonly int[] INTERVAL_MAX = { 28800000, 28800, 480, 8 };
-        /// <summary>
-        /// 経過時間の上限(単位 0:秒 1:分 2:時、いずれも24時間)。SettingFileLoaderと同じ範囲
-        /// </summary>
+        /// <summary>経過時間の上限(単位 0:秒 1:分 2:時、いずれも24時間)。SettingFileLoaderと同じ範囲</summary>
         private static readonly int[] START_TIME_MAX = { 86400, 1440, 24 };
         /// <summary>フレーム種別 リモートフレーム</summary>
         private const short REMOTE_FRAME = 1;
         /// <summary>フレーム種別 エラーフレーム(受信トリガーのみ)</summary>
         private const short ERROR_FRAME = 2;
 
-        /// <summary>
-        /// 開始トリガーがキー入力の送信イベント数
-        /// </summary>
+        /// <summary>開始トリガーがキー入力の送信イベント数</summary>
         public byte txTriggerEventNumber;
-        /// <summary>
-        /// 開始トリガーが時間経過の送信イベント数
-        /// </summary>
+        /// <summary>開始トリガーが時間経過の送信イベント数</summary>
         public byte txTimePassageEventNumber;
-        /// <summary>
-        /// 開始トリガーがメッセージ受信の送信イベント数
-        /// </summary>
+        /// <summary>開始トリガーがメッセージ受信の送信イベント数</summary>
         public byte txReceptionEventNumber;
 
-        /// <summary>
-        /// 送信イベントの追加(IsUpdate=false)・編集(IsUpdate=true)の通知
-        /// </summary>
+        /// <summary>送信イベントの追加(IsUpdate=false)・編集(IsUpdate=true)の通知</summary>
         public event EventHandler<SendEventAddEventArgs> SendEventAdd;
 
-        /// <summary>
-        /// 編集中ならtrue。編集対象はEventManager.Instance.txList.editNumber
-        /// </summary>
+        /// <summary>編集中ならtrue。編集対象はEventManager.Instance.txList.editNumber</summary>
         private bool isEdit;
-
-        /// <summary>開始条件グループ</summary>
-        private GroupBox TRIGGER_GROUP_BOX;
         /// <summary>開始条件 キー入力</summary>
         private RadioButton KEY_RADIO_BUTTON;
         /// <summary>開始条件 時間経過</summary>
@@ -69,28 +48,18 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
         private RadioButton RECEIVE_RADIO_BUTTON;
         /// <summary>トリガーキー(英数字1文字)</summary>
         private TextBox KEY_TEXT_BOX;
-        /// <summary>「押下」ラベル</summary>
-        private Label PRESSING_LABEL;
         /// <summary>経過時間</summary>
         private NumericUpDown START_TIME_NUMERIC;
         /// <summary>経過時間の単位(秒/分/時)</summary>
         private ComboBox START_TIME_UNIT_COMBO_BOX;
         /// <summary>トリガーとなる受信メッセージの入力欄</summary>
         private FrameInput triggerFrameInput;
-        /// <summary>送信メッセージグループ</summary>
-        private GroupBox MESSAGE_GROUP_BOX;
-        /// <summary>送信間隔ラベル</summary>
-        private Label INTERVAL_LABEL;
         /// <summary>送信間隔</summary>
         private NumericUpDown INTERVAL_NUMERIC;
         /// <summary>送信間隔の単位(ms/s/min/h)</summary>
         private ComboBox INTERVAL_UNIT_COMBO_BOX;
-        /// <summary>送信回数ラベル</summary>
-        private Label FREQUENCY_LABEL;
         /// <summary>送信回数(0は連続送信)</summary>
         private NumericUpDown FREQUENCY_NUMERIC;
-        /// <summary>「回」ラベル</summary>
-        private Label FREQUENCY_UNIT_LABEL;
         /// <summary>送信メッセージの入力欄</summary>
         private FrameInput sendFrameInput;
         /// <summary>登録数ラベル</summary>
@@ -100,30 +69,31 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
         /// <summary>閉じるボタン</summary>
         private Button EXIT_BUTTON;
 
-        /// <summary>
-        /// コンストラクタ
-        /// </summary>
+        /// <summary>コンストラクタ</summary>
         /// <remarks>EventManagerのコンストラクタ内(SendEventList経由)で呼ばれるため、ここでEventManager.Instanceに触れてはならない</remarks>
         public SendEventSettingForm()
         {
             this.InitializeComponent();
 
-            this.KEY_RADIO_BUTTON.CheckedChanged += new EventHandler(this.TRIGGER_RADIO_BUTTON_CheckedChanged);
-            this.TIME_RADIO_BUTTON.CheckedChanged += new EventHandler(this.TRIGGER_RADIO_BUTTON_CheckedChanged);
-            this.RECEIVE_RADIO_BUTTON.CheckedChanged += new EventHandler(this.TRIGGER_RADIO_BUTTON_CheckedChanged);
+            // 開始条件の選択で、その条件の入力欄だけを有効にする
+            this.KEY_RADIO_BUTTON.CheckedChanged += (sender, e) => this.UpdateTriggerEnabled();
+            this.TIME_RADIO_BUTTON.CheckedChanged += (sender, e) => this.UpdateTriggerEnabled();
+            this.RECEIVE_RADIO_BUTTON.CheckedChanged += (sender, e) => this.UpdateTriggerEnabled();
             this.KEY_TEXT_BOX.KeyPress += new KeyPressEventHandler(this.KEY_TEXT_BOX_KeyPress);
-            this.START_TIME_UNIT_COMBO_BOX.SelectedIndexChanged += new EventHandler(this.START_TIME_UNIT_COMBO_BOX_SelectedIndexChanged);
-            this.INTERVAL_UNIT_COMBO_BOX.SelectedIndexChanged += new EventHandler(this.INTERVAL_UNIT_COMBO_BOX_SelectedIndexChanged);
+            // 単位の変更で上限を変更する(範囲外の値は上限に丸められる)
+            this.START_TIME_UNIT_COMBO_BOX.SelectedIndexChanged += (sender, e) =>
+                this.START_TIME_NUMERIC.Maximum = START_TIME_MAX[Math.Max(0, this.START_TIME_UNIT_COMBO_BOX.SelectedIndex)];
+            this.INTERVAL_UNIT_COMBO_BOX.SelectedIndexChanged += (sender, e) =>
+                this.INTERVAL_NUMERIC.Maximum = INTERVAL_MAX[Math.Max(0, this.INTERVAL_UNIT_COMBO_BOX.SelectedIndex)];
             this.ADD_BUTTON.Click += new EventHandler(this.ADD_BUTTON_Click);
-            this.EXIT_BUTTON.Click += new EventHandler(this.EXIT_BUTTON_Click);
+            // 閉じる(未追加の入力は破棄する)
+            this.EXIT_BUTTON.Click += (sender, e) => this.Close();
 
             this.TxSettingViewSet();
             this.LabelUpdate();
         }
 
-        /// <summary>
-        /// 開始条件ごとの登録数ラベルを更新する
-        /// </summary>
+        /// <summary>開始条件ごとの登録数ラベルを更新する</summary>
         public void LabelUpdate()
         {
             int total = this.txTriggerEventNumber + this.txTimePassageEventNumber + this.txReceptionEventNumber;
@@ -131,9 +101,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 this.txTriggerEventNumber, this.txTimePassageEventNumber, this.txReceptionEventNumber, total, EVENT_SLOT_MAX);
         }
 
-        /// <summary>
-        /// 入力欄を初期化し、追加モードにする
-        /// </summary>
+        /// <summary>入力欄を初期化し、追加モードにする</summary>
         public void TxSettingViewSet()
         {
             this.isEdit = false;
@@ -155,9 +123,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             this.UpdateTriggerEnabled();
         }
 
-        /// <summary>
-        /// 編集する送信イベントを入力欄に反映し、編集モードにする
-        /// </summary>
+        /// <summary>編集する送信イベントを入力欄に反映し、編集モードにする</summary>
         /// <param name="sendEvent">編集する送信イベント</param>
         public void TxSettingViewSet(SendEventStruct sendEvent)
         {
@@ -190,33 +156,23 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             this.UpdateTriggerEnabled();
         }
 
-        /// <summary>
-        /// 入力欄から送信イベントを作成する。入力誤りはerrorsに追加する
-        /// </summary>
+        /// <summary>入力欄から送信イベントを作成する。入力誤りはerrorsに追加する</summary>
         /// <param name="errors">エラーメッセージの格納先</param>
         /// <returns>送信イベント</returns>
         private SendEventStruct ReadSendEvent(List<string> errors)
         {
             SendEventStruct sendEvent = new SendEventStruct();
-            string conditionText = LocalizeLibrary.GetLocalizeValue("TransmissionConditionText");
 
             // 開始条件(キー/時間経過以外の欄は「なし」の値にする)
             sendEvent.StartTimeUnit = -1;
             sendEvent.SelectionFrame = -1;
             sendEvent.SelectionIde = -1;
             sendEvent.SelectionData = String.Empty;
-            if (this.KEY_RADIO_BUTTON.Checked)
+            if (this.KEY_RADIO_BUTTON.Checked && this.KEY_TEXT_BOX.Text.Length == 1)
             {
                 sendEvent.EventStartTrigger = (short)StartTrigger.PutKey;
-                if (this.KEY_TEXT_BOX.Text.Length == 1)
-                {
-                    // SendEventList.TxEventChackが大文字で比較するため、大文字の文字コードで保存する
-                    sendEvent.SendTriggerButton = (byte)Char.ToUpperInvariant(this.KEY_TEXT_BOX.Text[0]);
-                }
-                else
-                {
-                    errors.Add(conditionText + " " + LocalizeLibrary.GetLocalizeValue("NotSelectedItemErrorText"));
-                }
+                // SendEventList.TxEventChackが大文字で比較するため、大文字の文字コードで保存する
+                sendEvent.SendTriggerButton = (byte)Char.ToUpperInvariant(this.KEY_TEXT_BOX.Text[0]);
             }
             else if (this.TIME_RADIO_BUTTON.Checked)
             {
@@ -231,8 +187,8 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 this.triggerFrameInput.Read(errors, out sendEvent.SelectionFrame, out sendEvent.SelectionIde, out sendEvent.SelectionId, out sendEvent.SelectionDlc, out sendEvent.SelectionData);
             }
             else
-            {
-                errors.Add(conditionText + " " + LocalizeLibrary.GetLocalizeValue("NotSelectedItemErrorText"));
+            {   // 開始条件が未選択、またはキーが未入力
+                errors.Add(LocalizeLibrary.GetLocalizeValue("TransmissionConditionText") + " " + LocalizeLibrary.GetLocalizeValue("NotSelectedItemErrorText"));
             }
 
             // 送信間隔・回数(範囲はNumericUpDownが保証する)
@@ -246,9 +202,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             return sendEvent;
         }
 
-        /// <summary>
-        /// リモートフレーム応答用のリモートIDリストと、受信トリガーのイベント数を求める(SendEventList.SetSendEventsと同じ規則)
-        /// </summary>
+        /// <summary>リモートフレーム応答用のリモートIDリストと、受信トリガーのイベント数を求める(SendEventList.SetSendEventsと同じ規則)</summary>
         /// <param name="sendEvents">登録後の送信イベント一覧</param>
         /// <param name="receiveCount">開始トリガーがメッセージ受信のイベント数</param>
         /// <returns>重複のないリモートIDリスト</returns>
@@ -279,9 +233,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             return remoteIdList;
         }
 
-        /// <summary>
-        /// 開始条件ごとの登録数を増減する(キー入力/時間経過以外はメッセージ受信として数える)
-        /// </summary>
+        /// <summary>開始条件ごとの登録数を増減する(キー入力/時間経過以外はメッセージ受信として数える)</summary>
         /// <param name="startTrigger">開始トリガー</param>
         /// <param name="delta">増減数</param>
         private void CountEvent(short startTrigger, int delta)
@@ -300,17 +252,13 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             }
         }
 
-        /// <summary>
-        /// エラーメッセージを表示する
-        /// </summary>
+        /// <summary>エラーメッセージを表示する</summary>
         private static void ShowError(string text, string caption)
         {
             MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        /// <summary>
-        /// 追加/編集ボタン押下時の処理
-        /// </summary>
+        /// <summary>追加/編集ボタン押下時の処理</summary>
         /// <remarks>ReceiveEventSettingFormと同じく、成功後もフォームは閉じない(編集後は追加モードに戻る)</remarks>
         private void ADD_BUTTON_Click(object sender, EventArgs e)
         {
@@ -396,25 +344,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             }
         }
 
-        /// <summary>
-        /// 閉じるボタン押下時の処理(未追加の入力は破棄する)
-        /// </summary>
-        private void EXIT_BUTTON_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        /// <summary>
-        /// 開始条件の選択変更時の処理
-        /// </summary>
-        private void TRIGGER_RADIO_BUTTON_CheckedChanged(object sender, EventArgs e)
-        {
-            this.UpdateTriggerEnabled();
-        }
-
-        /// <summary>
-        /// 選択された開始条件の入力欄だけを有効にする
-        /// </summary>
+        /// <summary>選択された開始条件の入力欄だけを有効にする</summary>
         private void UpdateTriggerEnabled()
         {
             this.KEY_TEXT_BOX.Enabled = this.KEY_RADIO_BUTTON.Checked;
@@ -423,9 +353,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             this.triggerFrameInput.UpdateEnabled(this.RECEIVE_RADIO_BUTTON.Checked);
         }
 
-        /// <summary>
-        /// トリガーキーは英数字1文字(大文字で表示)
-        /// </summary>
+        /// <summary>トリガーキーは英数字1文字(大文字で表示)</summary>
         private void KEY_TEXT_BOX_KeyPress(object sender, KeyPressEventArgs e)
         {
             char key = Char.ToUpperInvariant(e.KeyChar);
@@ -436,39 +364,13 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             e.KeyChar = key;
         }
 
-        /// <summary>
-        /// 経過時間の単位変更時に上限を変更する
-        /// </summary>
-        private void START_TIME_UNIT_COMBO_BOX_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (0 <= this.START_TIME_UNIT_COMBO_BOX.SelectedIndex)
-            {
-                this.START_TIME_NUMERIC.Maximum = START_TIME_MAX[this.START_TIME_UNIT_COMBO_BOX.SelectedIndex];
-            }
-        }
-
-        /// <summary>
-        /// 送信間隔の単位変更時に上限を変更する
-        /// </summary>
-        private void INTERVAL_UNIT_COMBO_BOX_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (0 <= this.INTERVAL_UNIT_COMBO_BOX.SelectedIndex)
-            {
-                this.INTERVAL_NUMERIC.Maximum = INTERVAL_MAX[this.INTERVAL_UNIT_COMBO_BOX.SelectedIndex];
-            }
-        }
-
-        /// <summary>
-        /// 範囲内に丸めて値を設定する(範囲外の設定による例外を防ぐ)
-        /// </summary>
+        /// <summary>範囲内に丸めて値を設定する(範囲外の設定による例外を防ぐ)</summary>
         private static void SetNumericValue(NumericUpDown numeric, decimal value)
         {
             numeric.Value = Math.Min(numeric.Maximum, Math.Max(numeric.Minimum, value));
         }
 
-        /// <summary>
-        /// 入力途中の文字列も含めてNumericUpDownの値を取得する(範囲内に丸めて確定する)
-        /// </summary>
+        /// <summary>入力途中の文字列も含めてNumericUpDownの値を取得する(範囲内に丸めて確定する)</summary>
         /// <remarks>フォーカスを移さずに追加ボタンを押した場合や、Monoで値が未確定のまま残る場合に備える</remarks>
         private static decimal GetNumericValue(NumericUpDown numeric)
         {
@@ -480,9 +382,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             return numeric.Value;
         }
 
-        /// <summary>
-        /// 位置とサイズを指定してコントロールを配置する
-        /// </summary>
+        /// <summary>位置とサイズを指定してコントロールを配置する</summary>
         private static T Place<T>(Control parent, T control, int x, int y, int width, int height) where T : Control
         {
             control.Location = new Point(x, y);
@@ -491,9 +391,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             return control;
         }
 
-        /// <summary>
-        /// 選択肢を設定したドロップダウンリストを作成する
-        /// </summary>
+        /// <summary>選択肢を設定したドロップダウンリストを作成する</summary>
         private static ComboBox CreateComboBox(params string[] items)
         {
             ComboBox comboBox = new ComboBox();
@@ -502,51 +400,45 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             return comboBox;
         }
 
-        /// <summary>
-        /// コントロールの生成と配置
-        /// </summary>
+        /// <summary>コントロールの生成と配置</summary>
         private void InitializeComponent()
         {
             this.SuspendLayout();
 
             // --- 開始条件
-            this.TRIGGER_GROUP_BOX = Place(this, new GroupBox(), 10, 8, 530, 152);
-            this.TRIGGER_GROUP_BOX.Text = LocalizeLibrary.GetLocalizeValue("TransmissionConditionText");
+            GroupBox triggerGroupBox = Place(this, new GroupBox(), 10, 8, 530, 152);
+            triggerGroupBox.Text = LocalizeLibrary.GetLocalizeValue("TransmissionConditionText");
             // キー入力: [○] [A] 押下
-            this.KEY_RADIO_BUTTON = Place(this.TRIGGER_GROUP_BOX, new RadioButton(), 12, 20, 20, 22);
-            this.KEY_TEXT_BOX = Place(this.TRIGGER_GROUP_BOX, new TextBox(), 36, 20, 30, 21);
+            this.KEY_RADIO_BUTTON = Place(triggerGroupBox, new RadioButton(), 12, 20, 20, 22);
+            this.KEY_TEXT_BOX = Place(triggerGroupBox, new TextBox(), 36, 20, 30, 21);
             this.KEY_TEXT_BOX.MaxLength = 1;
             this.KEY_TEXT_BOX.CharacterCasing = CharacterCasing.Upper;
             this.KEY_TEXT_BOX.ImeMode = ImeMode.Disable;
             this.KEY_TEXT_BOX.ShortcutsEnabled = false;
-            this.PRESSING_LABEL = Place(this.TRIGGER_GROUP_BOX, new Label(), 72, 23, 200, 18);
-            this.PRESSING_LABEL.Text = LocalizeLibrary.GetLocalizeValue("PressingText");
+            Place(triggerGroupBox, new Label(), 72, 23, 200, 18).Text = LocalizeLibrary.GetLocalizeValue("PressingText");
             // 時間経過: [○] [10] [秒経過]
-            this.TIME_RADIO_BUTTON = Place(this.TRIGGER_GROUP_BOX, new RadioButton(), 12, 46, 20, 22);
-            this.START_TIME_NUMERIC = Place(this.TRIGGER_GROUP_BOX, new NumericUpDown(), 36, 46, 90, 21);
-            this.START_TIME_UNIT_COMBO_BOX = Place(this.TRIGGER_GROUP_BOX, CreateComboBox(LocalizeLibrary.GetLocalizeValue("SecondPassageText"),
+            this.TIME_RADIO_BUTTON = Place(triggerGroupBox, new RadioButton(), 12, 46, 20, 22);
+            this.START_TIME_NUMERIC = Place(triggerGroupBox, new NumericUpDown(), 36, 46, 90, 21);
+            this.START_TIME_UNIT_COMBO_BOX = Place(triggerGroupBox, CreateComboBox(LocalizeLibrary.GetLocalizeValue("SecondPassageText"),
                 LocalizeLibrary.GetLocalizeValue("MinitesPassageText"), LocalizeLibrary.GetLocalizeValue("HourPassageText")), 132, 46, 120, 21);
             // メッセージ受信: [○] 受信メッセージ + フレーム構成
-            this.RECEIVE_RADIO_BUTTON = Place(this.TRIGGER_GROUP_BOX, new RadioButton(), 12, 72, 300, 22);
+            this.RECEIVE_RADIO_BUTTON = Place(triggerGroupBox, new RadioButton(), 12, 72, 300, 22);
             this.RECEIVE_RADIO_BUTTON.Text = LocalizeLibrary.GetLocalizeValue("ReceptMessageText");
-            this.triggerFrameInput = new FrameInput(this.TRIGGER_GROUP_BOX, 12, 98, LocalizeLibrary.GetLocalizeValue("ReceptMessageText"),
+            this.triggerFrameInput = new FrameInput(triggerGroupBox, 12, 98, LocalizeLibrary.GetLocalizeValue("ReceptMessageText"),
                 LocalizeLibrary.GetLocalizeValue("DataText"), LocalizeLibrary.GetLocalizeValue("RemoteText"), LocalizeLibrary.GetLocalizeValue("ErrorRectptText"));
 
             // --- 送信メッセージ
-            this.MESSAGE_GROUP_BOX = Place(this, new GroupBox(), 10, 166, 530, 104);
-            this.MESSAGE_GROUP_BOX.Text = LocalizeLibrary.GetLocalizeValue("TransmissionMessageText");
-            this.INTERVAL_LABEL = Place(this.MESSAGE_GROUP_BOX, new Label(), 12, 23, 100, 18);
-            this.INTERVAL_LABEL.Text = LocalizeLibrary.GetLocalizeValue("TransmissionIntervalText");
-            this.INTERVAL_NUMERIC = Place(this.MESSAGE_GROUP_BOX, new NumericUpDown(), 114, 20, 90, 21);
+            GroupBox messageGroupBox = Place(this, new GroupBox(), 10, 166, 530, 104);
+            messageGroupBox.Text = LocalizeLibrary.GetLocalizeValue("TransmissionMessageText");
+            Place(messageGroupBox, new Label(), 12, 23, 100, 18).Text = LocalizeLibrary.GetLocalizeValue("TransmissionIntervalText");
+            this.INTERVAL_NUMERIC = Place(messageGroupBox, new NumericUpDown(), 114, 20, 90, 21);
             this.INTERVAL_NUMERIC.Minimum = 1;
-            this.INTERVAL_UNIT_COMBO_BOX = Place(this.MESSAGE_GROUP_BOX, CreateComboBox("ms", "s", "min", "h"), 210, 20, 60, 21);
-            this.FREQUENCY_LABEL = Place(this.MESSAGE_GROUP_BOX, new Label(), 286, 23, 90, 18);
-            this.FREQUENCY_LABEL.Text = LocalizeLibrary.GetLocalizeValue("TransimissionFrequencyText");
-            this.FREQUENCY_NUMERIC = Place(this.MESSAGE_GROUP_BOX, new NumericUpDown(), 378, 20, 60, 21);
+            this.INTERVAL_UNIT_COMBO_BOX = Place(messageGroupBox, CreateComboBox("ms", "s", "min", "h"), 210, 20, 60, 21);
+            Place(messageGroupBox, new Label(), 286, 23, 90, 18).Text = LocalizeLibrary.GetLocalizeValue("TransimissionFrequencyText");
+            this.FREQUENCY_NUMERIC = Place(messageGroupBox, new NumericUpDown(), 378, 20, 60, 21);
             this.FREQUENCY_NUMERIC.Maximum = 255;
-            this.FREQUENCY_UNIT_LABEL = Place(this.MESSAGE_GROUP_BOX, new Label(), 442, 23, 80, 18);
-            this.FREQUENCY_UNIT_LABEL.Text = LocalizeLibrary.GetLocalizeValue("FrequencyText") + " (0:∞)";
-            this.sendFrameInput = new FrameInput(this.MESSAGE_GROUP_BOX, 12, 50, LocalizeLibrary.GetLocalizeValue("TransmissionMessageText"),
+            Place(messageGroupBox, new Label(), 442, 23, 80, 18).Text = LocalizeLibrary.GetLocalizeValue("FrequencyText") + " (0:∞)";
+            this.sendFrameInput = new FrameInput(messageGroupBox, 12, 50, LocalizeLibrary.GetLocalizeValue("TransmissionMessageText"),
                 LocalizeLibrary.GetLocalizeValue("DataText"), LocalizeLibrary.GetLocalizeValue("RemoteText"));
 
             // --- 登録数とボタン
@@ -566,9 +458,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             this.ResumeLayout(false);
         }
 
-        /// <summary>
-        /// フレーム・IDE・ID・DLC・データの入力欄一式(送信メッセージとトリガーの受信メッセージで共用)
-        /// </summary>
+        /// <summary>フレーム・IDE・ID・DLC・データの入力欄一式(送信メッセージとトリガーの受信メッセージで共用)</summary>
         private sealed class FrameInput
         {
             /// <summary>フレーム(0:データ 1:リモート 2:エラー)</summary>
@@ -586,13 +476,11 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             /// <summary>入力欄全体が有効か</summary>
             private bool active = true;
 
-            /// <summary>
-            /// 見出しと入力欄をparentの(x, y)から配置する
-            /// </summary>
+            /// <summary>見出しと入力欄をparentの(x, y)から配置する</summary>
             public FrameInput(Control parent, int x, int y, string caption, params string[] frames)
             {
                 this.caption = caption;
-                string[] headers = { "Frame", LocalizeLibrary.GetLocalizeValue("IDEText"), "ID", "DLC", LocalizeLibrary.GetLocalizeValue("DataText") };
+                string[] headers = { "Frame", LocalizeLibrary.GetLocalizeValue("IDEText"), "ID", "DLC", "Data" };
                 int[] headerX = { 0, 96, 172, 250, 282 };
                 int[] headerWidth = { 92, 72, 74, 30, 222 };
                 for (int i = 0; i < headers.Length; i++)
@@ -618,21 +506,11 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                     dataTextBox.TextChanged += new EventHandler(this.dataTextBox_TextChanged);
                     this.dataTextBoxes[i] = dataTextBox;
                 }
-                foreach (TextBox textBox in new TextBox[] { this.idTextBox, this.dlcTextBox })
-                {
-                    textBox.CharacterCasing = CharacterCasing.Upper;
-                    textBox.ImeMode = ImeMode.Disable;
-                }
-                foreach (TextBox textBox in this.dataTextBoxes)
-                {
-                    textBox.CharacterCasing = CharacterCasing.Upper;
-                    textBox.ImeMode = ImeMode.Disable;
-                }
+                List<TextBox> textBoxes = new List<TextBox>(this.dataTextBoxes) { this.idTextBox, this.dlcTextBox };
+                textBoxes.ForEach(textBox => { textBox.CharacterCasing = CharacterCasing.Upper; textBox.ImeMode = ImeMode.Disable; });
             }
 
-            /// <summary>
-            /// 入力欄を初期化する(データフレーム、標準ID、空欄)
-            /// </summary>
+            /// <summary>入力欄を初期化する(データフレーム、標準ID、空欄)</summary>
             public void Clear()
             {
                 this.Load(0, 0, 0, 0, String.Empty);
@@ -640,9 +518,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 this.dlcTextBox.Text = String.Empty;
             }
 
-            /// <summary>
-            /// 値を入力欄に反映する。データは空白区切りの16進文字列
-            /// </summary>
+            /// <summary>値を入力欄に反映する。データは空白区切りの16進文字列</summary>
             public void Load(short frame, short ide, uint id, byte dlc, string data)
             {
                 this.frameComboBox.SelectedIndex = (0 <= frame && frame < this.frameComboBox.Items.Count) ? frame : 0;
@@ -658,9 +534,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 this.UpdateEnabled(this.active);
             }
 
-            /// <summary>
-            /// 入力欄の値を読み取る。入力誤りはerrorsに追加する
-            /// </summary>
+            /// <summary>入力欄の値を読み取る。入力誤りはerrorsに追加する</summary>
             public void Read(List<string> errors, out short frame, out short ide, out uint id, out byte dlc, out string data)
             {
                 frame = (short)this.frameComboBox.SelectedIndex;
@@ -710,9 +584,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// 入力欄の有効無効を更新する。データ欄はデータフレームでDLCの数だけ有効
-            /// </summary>
+            /// <summary>入力欄の有効無効を更新する。データ欄はデータフレームでDLCの数だけ有効</summary>
             /// <param name="active">入力欄全体を有効にするか</param>
             public void UpdateEnabled(bool active)
             {
@@ -729,9 +601,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// 入力されたDLC(未入力・範囲外は-1)
-            /// </summary>
+            /// <summary>入力されたDLC(未入力・範囲外は-1)</summary>
             private int DlcValue
             {
                 get
@@ -741,17 +611,13 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// フレーム変更時の処理
-            /// </summary>
+            /// <summary>フレーム変更時の処理</summary>
             private void frameComboBox_SelectedIndexChanged(object sender, EventArgs e)
             {
                 this.UpdateEnabled(this.active);
             }
 
-            /// <summary>
-            /// IDE変更時にIDの最大桁数(標準3桁/拡張8桁)を変更し、超える桁を取り除く
-            /// </summary>
+            /// <summary>IDE変更時にIDの最大桁数(標準3桁/拡張8桁)を変更し、超える桁を取り除く</summary>
             private void ideComboBox_SelectedIndexChanged(object sender, EventArgs e)
             {
                 this.idTextBox.MaxLength = (this.ideComboBox.SelectedIndex == 1) ? 8 : 3;
@@ -761,9 +627,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// DLCは0～8のみ入力可
-            /// </summary>
+            /// <summary>DLCは0～8のみ入力可</summary>
             private void dlcTextBox_KeyPress(object sender, KeyPressEventArgs e)
             {
                 if ((e.KeyChar < '0' || '8' < e.KeyChar) && e.KeyChar != '\b')
@@ -772,9 +636,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// DLC変更時にデータ欄の有効数を更新し、入力中なら最初のデータ欄へ移動する
-            /// </summary>
+            /// <summary>DLC変更時にデータ欄の有効数を更新し、入力中なら最初のデータ欄へ移動する</summary>
             private void dlcTextBox_TextChanged(object sender, EventArgs e)
             {
                 this.UpdateEnabled(this.active);
@@ -784,9 +646,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// データ欄は16進のみ入力可。空欄でBackSpaceなら前の欄へ戻る
-            /// </summary>
+            /// <summary>データ欄は16進のみ入力可。空欄でBackSpaceなら前の欄へ戻る</summary>
             private void dataTextBox_KeyPress(object sender, KeyPressEventArgs e)
             {
                 TextBox textBox = (TextBox)sender;
@@ -799,9 +659,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 HexTextBox_KeyPress(sender, e);
             }
 
-            /// <summary>
-            /// 2桁入力したら次のデータ欄へ移動する
-            /// </summary>
+            /// <summary>2桁入力したら次のデータ欄へ移動する</summary>
             private void dataTextBox_TextChanged(object sender, EventArgs e)
             {
                 TextBox textBox = (TextBox)sender;
@@ -812,9 +670,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
             }
 
-            /// <summary>
-            /// 16進数字とBackSpaceのみ入力可(大文字で表示)
-            /// </summary>
+            /// <summary>16進数字とBackSpaceのみ入力可(大文字で表示)</summary>
             private static void HexTextBox_KeyPress(object sender, KeyPressEventArgs e)
             {
                 char key = Char.ToUpperInvariant(e.KeyChar);
