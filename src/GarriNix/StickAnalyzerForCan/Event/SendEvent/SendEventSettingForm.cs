@@ -188,7 +188,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             }
             else
             {   // 開始条件が未選択、またはキーが未入力
-                errors.Add(LocalizeLibrary.GetLocalizeValue("TransmissionConditionText") + " " + LocalizeLibrary.GetLocalizeValue("NotSelectedItemErrorText"));
+                errors.Add(LocalizeLibrary.GetLocalizeValue("TransmissionConditionText") + ": " + LocalizeLibrary.GetLocalizeValue("NotSelectedItemError"));
             }
 
             // 送信間隔・回数(範囲はNumericUpDownが保証する)
@@ -282,10 +282,10 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             int editNumber = txList.editNumber;
             bool hasOldEvent = this.isEdit && 0 <= editNumber && editNumber < sendEvents.Count;
 
-            // 送信スロットは16個まで
+            // 送信スロットは16個まで(DeviceManager.SetSendEventは17個目以降を送らない)。TxEventMaxError*は送信用に追加したキー
             if (!this.isEdit && EVENT_SLOT_MAX <= sendEvents.Count)
             {
-                MessageBox.Show(LocalizeLibrary.GetLocalizeValue("RxEventMaxErrorText"), LocalizeLibrary.GetLocalizeValue("RxEventMaxError"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(LocalizeLibrary.GetLocalizeValue("TxEventMaxErrorText"), LocalizeLibrary.GetLocalizeValue("TxEventMaxError"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             // 同じ受信メッセージ(エラーフレームは1つだけ)をトリガーとするイベントは登録できない
