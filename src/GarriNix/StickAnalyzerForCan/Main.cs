@@ -130,7 +130,8 @@ namespace GarriNix.StickAnalyzerForCan
             monitorTimer.Interval = 100;
             monitorTimer.Tick += (s, e) => MonitorDataReflect();
             MonitorDataGetter.Instance.GetMonitorError += (s, e) => BeginInvoke((Action)MonitorStop);
-            MonitorDataLogger.Instance.LoggerEnd += (s, e) => { };
+            // A logger that ends while monitoring (not through MonitorStop) stops the monitoring.
+            MonitorDataLogger.Instance.LoggerEnd += (s, e) => BeginInvoke((Action)MonitorStop);
 
             logFileManagement = new LogFileManagemnt(TemporyFilePathBase);
             Load += Main_Load;

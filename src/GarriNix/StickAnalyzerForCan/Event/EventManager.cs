@@ -1028,7 +1028,7 @@ namespace GarriNix.StickAnalyzerForCan.Event {
                     // IDフィルタリング後イベントフィルタリングON(OverFlow以外)
                     if (logingOut && rec[i].R_ID != OVERFLOW && rec[i].R_ID != NO_DATA && rxEventFlag)
                     {
-                        for (rxNumber = 0; rxNumber < RxEventTotal; rxNumber++)
+                        for (rxNumber = 0; rxNumber < rx_event_struct_array.Length; rxNumber++)
                         {
                             // Frame 0 in an event means any frame type; otherwise Frame - 1 must
                             // equal R_FRAME. Every event is tested in order, so several can fire

@@ -644,7 +644,7 @@ namespace GarriNix.StickAnalyzerForCan.Mdi {
 			try {
 				// Stackからデータ取得
 				// データ処理処理
-				if (lineNumber <= TraceView.MonitorOutStack.Count) {
+				if (lineNumber < TraceView.MonitorOutStack.Count) {
 					// 最大行数以上の項目がキャプチャされていた場合
 					stackOut = new PROCESSING_DATA[20];
 

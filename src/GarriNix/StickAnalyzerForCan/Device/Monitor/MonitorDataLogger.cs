@@ -174,7 +174,7 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor
             try
             {
                 string dirPath = Path.GetDirectoryName(path);
-                if (string.IsNullOrEmpty(dirPath))
+                if (!string.IsNullOrEmpty(dirPath))
                 {
                     if (!Directory.Exists(dirPath))
                     {
@@ -187,8 +187,8 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor
                 }
                 else
                 {
-                    // When the path has a parent directory, this only wraps the path itself.
-                    // Nothing is created on disk here.
+                    // A path with no parent directory is only wrapped. Nothing is created on disk
+                    // here.
                     directoryInfo = new DirectoryInfo(path);
                 }
             }
