@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using GarriNix.StickAnalyzerForCan;
 
@@ -15,6 +17,17 @@ namespace StickAnalyzerForCan.Tests
             }
             Application.DoEvents();
             return main;
+        }
+
+        /// <summary>Runs the UI message loop for the given time.</summary>
+        internal static void Pump(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
     }
 }
