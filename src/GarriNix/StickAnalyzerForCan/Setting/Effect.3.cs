@@ -386,8 +386,8 @@ namespace GarriNix.StickAnalyzerForCan.Setting
 						target = string.Format("{0:D" + digit.ToString() +"}",Convert.ToString(idNumber,2));
 						result = string.Format("{0:D" + digit.ToString() +"}",receiveIdCompareTextBox.Text);
 				
-						// Each "x" becomes 1 and every other character is copied, so the string is
-						// read as a binary number and written back into the mask field.
+						// Each "x" becomes 1 and every other character 0, so the string is read as a
+						// binary number and written back into the mask field.
 						foreach(char ch in result)
 						{
 							if(ch == 'x')
@@ -396,7 +396,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting
 							}
 							else
 							{
-								maskId.Append(ch);
+								maskId.Append('0');
 							}
 						}
 						receiveIdMaskTextBoxList[count].Text = string.Format("{0:X3}",Convert.ToInt32(maskId.ToString(),2));
@@ -661,6 +661,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting
 					{
 						break;
 					}
+					remoteIdTextBoxList[count].MaxLength = 8;
 					remoteIdList[count] = remoteIdCheck(count);
 					break;
 				}
@@ -734,7 +735,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting
 				}
 				receiveIdList.Add(idData);
 			}
-			Close();
+			DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>
