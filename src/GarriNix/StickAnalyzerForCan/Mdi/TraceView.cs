@@ -226,6 +226,8 @@ namespace GarriNix.StickAnalyzerForCan.Mdi {
 			// Live mode uses a fixed 20 rows with no scrollbar; rows scroll by being rewritten.
 			if (IsStart == false) {
 				IsStart = true;
+				// A new run measures its first difference from 0, not from the last run's frame.
+				this.beforeTime = 0;
 				vScrollBar1.SendToBack();
 				vScrollBar1.Visible = false;
 				// 表示制御初期化
