@@ -37,13 +37,14 @@ namespace StickAnalyzerForCan.Tests
             Assert.Equal(5UL, Main.statistics_struct.TX_MESSAGE_TOTAL);
             Assert.Equal(5UL, Main.statistics_struct.ST_DATA);
             Assert.Equal(0UL, Main.statistics_struct.OVER_FLOW);
-            Assert.Equal(5L, main.FileInfoStructArrayTotalDataNumberGet());
+            // Rows that other tests handed to DataChenge outside monitoring may precede the run's rows.
             string[] lines = File.ReadAllLines(((FileInfoStruct)Main.fileInfoArray[0]).filePath);
-            Assert.Equal(5, lines.Length);
-            Assert.All(lines, line => Assert.Equal(94, line.Length));
-            Assert.All(lines, line => Assert.Contains("Tx", line));
-            Assert.All(lines, line => Assert.Contains("0123", line));
-            Assert.All(lines, line => Assert.Contains("112233", line));
+            Assert.Equal(lines.Length, main.FileInfoStructArrayTotalDataNumberGet());
+            string[] rows = lines.Where(line => line.Contains("112233")).ToArray();
+            Assert.Equal(5, rows.Length);
+            Assert.All(rows, line => Assert.Equal(94, line.Length));
+            Assert.All(rows, line => Assert.Contains("Tx", line));
+            Assert.All(rows, line => Assert.Contains("0123", line));
         }
 
         [Fact]
