@@ -52,7 +52,7 @@ namespace GarriNix.StickAnalyzerForCan.OldSdk.Ftdi
         public sealed class SendEvent
         {
             public byte Trigger;
-            public uint IntervalMs, WaitMs;
+            public uint IntervalMs, WaitSeconds;       // SendEventParameter.Wait is in seconds
             public ushort Count;                       // 0..255 sends, 256 = continuous
             public CanFrame Send, TriggerFrame;
             internal bool Active;
@@ -160,7 +160,7 @@ namespace GarriNix.StickAnalyzerForCan.OldSdk.Ftdi
                     SendEvents[slot] = (SendEventMask >> slot & 1) == 0 ? null : new SendEvent
                     {
                         Trigger = d[4], IntervalMs = BitConverter.ToUInt32(d, 5), Count = BitConverter.ToUInt16(d, 9),
-                        WaitMs = BitConverter.ToUInt32(d, 11), Send = CanFrame.Parse(d, 15), TriggerFrame = CanFrame.Parse(d, 30),
+                        WaitSeconds = BitConverter.ToUInt32(d, 11), Send = CanFrame.Parse(d, 15), TriggerFrame = CanFrame.Parse(d, 30),
                     };
                     break;
                 case CanCmd.StartSendEvent:        // UInt32 LE event index, 0xffff = all; starts key events
@@ -243,7 +243,7 @@ namespace GarriNix.StickAnalyzerForCan.OldSdk.Ftdi
 
         private long now() { return clock.Elapsed.Ticks / 10; }   // µs since StartMonitor
 
-        /// <summary>Starts an event's sends: first one wait ms after start, then every interval ms,
+        /// <summary>Starts an event's sends: first one wait seconds after start, then every interval ms,
         /// Count times (256 = until stopped, 0 = none). Nothing is sent in read-only mode, and an
         /// event that is already sending is not restarted (so a held key does not restart it).</summary>
         private void arm(SendEvent e, long startUs)
@@ -251,7 +251,7 @@ namespace GarriNix.StickAnalyzerForCan.OldSdk.Ftdi
             if (OperateMode == ModeReadOnly || e.Count == 0 || e.Active) return;
             e.Active = true;
             e.Left = e.Count >= Continuous ? -1 : e.Count;
-            e.NextUs = startUs + e.WaitMs * 1000L;
+            e.NextUs = startUs + e.WaitSeconds * 1000000L;
         }
 
         private void stopAll() { foreach (SendEvent e in SendEvents) if (e != null) e.Active = false; }

@@ -694,7 +694,7 @@ namespace GarriNix.StickAnalyzerForCan
 
         private void SendKeyEvent(KeyEventArgs e, TxEventStatus txEventStatus)
         {
-            if (status == MonitorStatus.Monitor && e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z || e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9)
+            if (status == MonitorStatus.Monitor && (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z || e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
             {
                 EventManager.Instance.KeyPressEventChack((char)e.KeyCode, txEventStatus);
             }

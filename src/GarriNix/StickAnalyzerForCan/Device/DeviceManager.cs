@@ -327,14 +327,15 @@ namespace GarriNix.StickAnalyzerForCan.Device
                 case 2: parameter.Interval = (UInt32)value.SendInterval * 60000; break;
                 case 3: parameter.Interval = (UInt32)value.SendInterval * 3600000; break;
             }
-            parameter.SendCount = value.SendFrequency;
+            // SendFrequency 0 means continuous sending (the device's 256); 1..255 are send counts.
+            parameter.SendCount = (value.SendFrequency == 0) ? (UInt16)256 : value.SendFrequency;
             switch (value.StartTimeUnit)
             {
-                // Wait is in milliseconds too, but its units start at seconds: 0 s, 1 min, 2 h.
+                // Wait is in seconds (1..86400), with units 0 s, 1 min, 2 h.
                 // Any other unit means no wait.
-                case 0: parameter.Wait = (UInt32)value.StartTime * 1000; break;
-                case 1: parameter.Wait = (UInt32)value.StartTime * 60000; break;
-                case 2: parameter.Wait = (UInt32)value.StartTime * 3600000; break;
+                case 0: parameter.Wait = (UInt32)value.StartTime; break;
+                case 1: parameter.Wait = (UInt32)value.StartTime * 60; break;
+                case 2: parameter.Wait = (UInt32)value.StartTime * 3600; break;
                 default: parameter.Wait = (UInt32)0; break;
             }
             Frame frame = parameter.SendData;

@@ -23,6 +23,10 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
         private static readonly int[] INTERVAL_MAX = { 28800000, 28800, 480, 8 };
         /// <summary>経過時間の上限(単位 0:秒 1:分 2:時、いずれも24時間)。SettingFileLoaderと同じ範囲</summary>
         private static readonly int[] START_TIME_MAX = { 86400, 1440, 24 };
+        /// <summary>送信間隔の単位の表記</summary>
+        private static readonly string[] INTERVAL_UNIT_TEXT = { "ms", "s", "min", "h" };
+        /// <summary>経過時間の単位の表記</summary>
+        private static readonly string[] START_TIME_UNIT_TEXT = { "s", "min", "h" };
         /// <summary>フレーム種別 リモートフレーム</summary>
         private const short REMOTE_FRAME = 1;
         /// <summary>フレーム種別 エラーフレーム(受信トリガーのみ)</summary>
@@ -80,11 +84,6 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             this.TIME_RADIO_BUTTON.CheckedChanged += (sender, e) => this.UpdateTriggerEnabled();
             this.RECEIVE_RADIO_BUTTON.CheckedChanged += (sender, e) => this.UpdateTriggerEnabled();
             this.KEY_TEXT_BOX.KeyPress += new KeyPressEventHandler(this.KEY_TEXT_BOX_KeyPress);
-            // 単位の変更で上限を変更する(範囲外の値は上限に丸められる)
-            this.START_TIME_UNIT_COMBO_BOX.SelectedIndexChanged += (sender, e) =>
-                this.START_TIME_NUMERIC.Maximum = START_TIME_MAX[Math.Max(0, this.START_TIME_UNIT_COMBO_BOX.SelectedIndex)];
-            this.INTERVAL_UNIT_COMBO_BOX.SelectedIndexChanged += (sender, e) =>
-                this.INTERVAL_NUMERIC.Maximum = INTERVAL_MAX[Math.Max(0, this.INTERVAL_UNIT_COMBO_BOX.SelectedIndex)];
             this.ADD_BUTTON.Click += new EventHandler(this.ADD_BUTTON_Click);
             // 閉じる(未追加の入力は破棄する)
             this.EXIT_BUTTON.Click += (sender, e) => this.Close();
@@ -136,7 +135,6 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             this.RECEIVE_RADIO_BUTTON.Checked = !this.KEY_RADIO_BUTTON.Checked && !this.TIME_RADIO_BUTTON.Checked;
 
             this.KEY_TEXT_BOX.Text = (sendEvent.SendTriggerButton != 0) ? Convert.ToChar(sendEvent.SendTriggerButton).ToString() : String.Empty;
-            // 単位を先に設定する(上限が変わり、値が切り詰められるため)
             this.START_TIME_UNIT_COMBO_BOX.SelectedIndex = (0 <= sendEvent.StartTimeUnit && sendEvent.StartTimeUnit <= 2) ? sendEvent.StartTimeUnit : 0;
             SetNumericValue(this.START_TIME_NUMERIC, sendEvent.StartTime);
             if (this.RECEIVE_RADIO_BUTTON.Checked)
@@ -179,6 +177,11 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 sendEvent.EventStartTrigger = (short)StartTrigger.TimePassage;
                 sendEvent.StartTimeUnit = (short)this.START_TIME_UNIT_COMBO_BOX.SelectedIndex;
                 sendEvent.StartTime = (int)GetNumericValue(this.START_TIME_NUMERIC);
+                // 上限は単位ごと(24時間)
+                if (START_TIME_MAX[sendEvent.StartTimeUnit] < sendEvent.StartTime)
+                {
+                    errors.Add(String.Format(LocalizeLibrary.GetLocalizeValue("TxStartTimeRangeError"), START_TIME_MAX[sendEvent.StartTimeUnit], START_TIME_UNIT_TEXT[sendEvent.StartTimeUnit]));
+                }
             }
             else if (this.RECEIVE_RADIO_BUTTON.Checked)
             {
@@ -191,9 +194,13 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 errors.Add(LocalizeLibrary.GetLocalizeValue("TransmissionConditionText") + ": " + LocalizeLibrary.GetLocalizeValue("NotSelectedItemError"));
             }
 
-            // 送信間隔・回数(範囲はNumericUpDownが保証する)
+            // 送信間隔・回数(下限と回数の範囲はNumericUpDownが保証する。間隔の上限は単位ごと(8時間))
             sendEvent.SendIntervalUnit = (short)this.INTERVAL_UNIT_COMBO_BOX.SelectedIndex;
             sendEvent.SendInterval = (int)GetNumericValue(this.INTERVAL_NUMERIC);
+            if (INTERVAL_MAX[sendEvent.SendIntervalUnit] < sendEvent.SendInterval)
+            {
+                errors.Add(String.Format(LocalizeLibrary.GetLocalizeValue("TxIntervalRangeError"), INTERVAL_MAX[sendEvent.SendIntervalUnit], INTERVAL_UNIT_TEXT[sendEvent.SendIntervalUnit]));
+            }
             sendEvent.SendFrequency = (byte)GetNumericValue(this.FREQUENCY_NUMERIC);
 
             // 送信メッセージ(データ/リモートのみ)
@@ -291,7 +298,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             // 同じ受信メッセージ(エラーフレームは1つだけ)をトリガーとするイベントは登録できない
             if (sendEvent.EventStartTrigger == (short)StartTrigger.ReceiveMessage && txList.SendEventReceiveMessageCheck(sendEvent, this.isEdit))
             {
-                ShowError(LocalizeLibrary.GetLocalizeValue("RxEventRepetitionError"), LocalizeLibrary.GetLocalizeValue("RxEventSettingRepetitionError"));
+                ShowError(LocalizeLibrary.GetLocalizeValue("TxEventRepetitionError"), errorTitle);
                 return;
             }
 
@@ -419,12 +426,13 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             // 時間経過: [○] [10] [秒経過]
             this.TIME_RADIO_BUTTON = Place(triggerGroupBox, new RadioButton(), 12, 46, 20, 22);
             this.START_TIME_NUMERIC = Place(triggerGroupBox, new NumericUpDown(), 36, 46, 90, 21);
+            this.START_TIME_NUMERIC.Maximum = START_TIME_MAX[0];
             this.START_TIME_UNIT_COMBO_BOX = Place(triggerGroupBox, CreateComboBox(LocalizeLibrary.GetLocalizeValue("SecondPassageText"),
                 LocalizeLibrary.GetLocalizeValue("MinitesPassageText"), LocalizeLibrary.GetLocalizeValue("HourPassageText")), 132, 46, 120, 21);
             // メッセージ受信: [○] 受信メッセージ + フレーム構成
             this.RECEIVE_RADIO_BUTTON = Place(triggerGroupBox, new RadioButton(), 12, 72, 300, 22);
             this.RECEIVE_RADIO_BUTTON.Text = LocalizeLibrary.GetLocalizeValue("ReceptMessageText");
-            this.triggerFrameInput = new FrameInput(triggerGroupBox, 12, 98, LocalizeLibrary.GetLocalizeValue("ReceptMessageText"),
+            this.triggerFrameInput = new FrameInput(triggerGroupBox, 12, 98, LocalizeLibrary.GetLocalizeValue("TransmissionConditionText"),
                 LocalizeLibrary.GetLocalizeValue("DataText"), LocalizeLibrary.GetLocalizeValue("RemoteText"), LocalizeLibrary.GetLocalizeValue("ErrorRectptText"));
 
             // --- 送信メッセージ
@@ -433,7 +441,8 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             Place(messageGroupBox, new Label(), 12, 23, 100, 18).Text = LocalizeLibrary.GetLocalizeValue("TransmissionIntervalText");
             this.INTERVAL_NUMERIC = Place(messageGroupBox, new NumericUpDown(), 114, 20, 90, 21);
             this.INTERVAL_NUMERIC.Minimum = 1;
-            this.INTERVAL_UNIT_COMBO_BOX = Place(messageGroupBox, CreateComboBox("ms", "s", "min", "h"), 210, 20, 60, 21);
+            this.INTERVAL_NUMERIC.Maximum = INTERVAL_MAX[0];
+            this.INTERVAL_UNIT_COMBO_BOX = Place(messageGroupBox, CreateComboBox(INTERVAL_UNIT_TEXT), 210, 20, 60, 21);
             Place(messageGroupBox, new Label(), 286, 23, 90, 18).Text = LocalizeLibrary.GetLocalizeValue("TransimissionFrequencyText");
             this.FREQUENCY_NUMERIC = Place(messageGroupBox, new NumericUpDown(), 378, 20, 60, 21);
             this.FREQUENCY_NUMERIC.Maximum = 255;
@@ -556,13 +565,13 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                 }
                 else
                 {
-                    errors.Add(this.caption + " " + LocalizeLibrary.GetLocalizeValue((ide == 0) ? "IdStError" : "IdExError"));
+                    errors.Add(this.caption + ": " + LocalizeLibrary.GetLocalizeValue((ide == 0) ? "IdStError" : "IdExError"));
                 }
 
                 int dlcValue = this.DlcValue;
                 if (dlcValue < 0)
                 {
-                    errors.Add(this.caption + " " + LocalizeLibrary.GetLocalizeValue("DlcError"));
+                    errors.Add(this.caption + ": " + LocalizeLibrary.GetLocalizeValue("DlcError"));
                     return;
                 }
                 dlc = (byte)dlcValue;
@@ -575,7 +584,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
                         byte b;
                         if (!Byte.TryParse(this.dataTextBoxes[i].Text, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out b))
                         {
-                            errors.Add(this.caption + " " + LocalizeLibrary.GetLocalizeValue("DataAndDlcError"));
+                            errors.Add(this.caption + ": " + LocalizeLibrary.GetLocalizeValue("DataAndDlcError"));
                             return;
                         }
                         bytes[i] = b.ToString("X2");
