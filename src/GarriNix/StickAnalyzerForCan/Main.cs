@@ -214,11 +214,13 @@ namespace GarriNix.StickAnalyzerForCan
         {
             // The setting manager and its dialog are built on the UI thread.
             SettingManager manager = SettingManager.Instance;
-            LoadStartupSettings();
             ShowChild(TraceView.Instance);
             ShowChild(EventManager.Instance.graphWindow);
             ShowChild(StatisticsInformationForm.Instance);
             ShowChild(EventManager.Instance.txList);
+            // The saved window states are applied to the shown children, so their own resize
+            // handlers (e.g. the statistics columns) run.
+            LoadStartupSettings();
             if (!windowStatesLoaded)
             {
                 LayoutMdi(MdiLayout.TileHorizontal);

@@ -537,10 +537,12 @@ namespace GarriNix.StickAnalyzerForCan.Setting
             if (result == SettingFileResult.Success)
             {
                 #region 値の異常をチェック
-                // The return value of tryParse is ignored here, so an out-of-range or unparsable
-                // count still returns Success while number is left at whatever TryParse wrote: 0
-                // on a parse failure, the parsed value when only the range check failed.
-                tryParse(section.Dictionary[SettingFileLibrary.KEY_SEND_EVENT_NUMBER], 0, 10, out number);
+                // The lists hold up to 16 events each.
+                if (!tryParse(section.Dictionary[SettingFileLibrary.KEY_SEND_EVENT_NUMBER], 0, 16, out number))
+                {
+                    showErrorMessage(StickAnalyzerForCanMessageResources.EventSettingFileReadError, StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle);
+                    return SettingFileResult.FileContentIllegalError;
+                }
                 #endregion
             }
             else
@@ -560,10 +562,11 @@ namespace GarriNix.StickAnalyzerForCan.Setting
             if (result == SettingFileResult.Success)
             {
                 #region 値の異常をチェック
-                // Same pattern as the send total: the boolean result is discarded, so number holds
-                // 0 after a parse failure and the raw parsed value after a range failure, and the
-                // method still reports Success.
-                tryParse(section.Dictionary[SettingFileLibrary.KEY_RECEIVE_EVENT_NUMBER], 0, 10, out number);
+                if (!tryParse(section.Dictionary[SettingFileLibrary.KEY_RECEIVE_EVENT_NUMBER], 0, 16, out number))
+                {
+                    showErrorMessage(StickAnalyzerForCanMessageResources.EventSettingFileReadError, StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle);
+                    return SettingFileResult.FileContentIllegalError;
+                }
                 #endregion
             }
             else

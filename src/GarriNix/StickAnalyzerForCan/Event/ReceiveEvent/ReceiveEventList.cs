@@ -241,7 +241,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
 			if( jadge == 0 )
 			{
 				//重複エラーがなければ
-				if( RxEventArray.Count != 0 )
+				// Also an empty load clears the rows and the counter.
 				{
 					RxEventArray.Clear();
 					RX_EVENT_LIST_VIEW.Items.Clear();
