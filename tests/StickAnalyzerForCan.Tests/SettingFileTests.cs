@@ -17,6 +17,9 @@ namespace StickAnalyzerForCan.Tests
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "SettingFileTests-" + Guid.NewGuid().ToString("N"));
 
+        private readonly CanSetting canBefore = TestProgram.Start().CanSetting;
+        private readonly ReceiveId[] idsBefore = SettingManager.Instance.ReceiveIds;
+
         public SettingFileTests()
         {
             Directory.CreateDirectory(folder);
@@ -24,6 +27,10 @@ namespace StickAnalyzerForCan.Tests
 
         public void Dispose()
         {
+            // Later tests monitor with the program's own settings (normal mode).
+            Main.Instance.CanSetting = canBefore;
+            SettingManager.Instance.ReceiveIds = idsBefore;
+            EventManager.Instance.ReceptionIdStruct = idsBefore;
             EventManager.Instance.ReceiveEvents = new ReceiveEventStruct[0];
             EventManager.Instance.SendEvents = new SendEventStruct[0];
             Directory.Delete(folder, true);
