@@ -339,7 +339,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting.Can
             this.DETAILS_CHECK_BOX.TabIndex = 4;
             this.DETAILS_CHECK_BOX.Text = "詳細設定";
             this.DETAILS_CHECK_BOX.UseVisualStyleBackColor = true;
-            this.DETAILS_CHECK_BOX.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+            this.DETAILS_CHECK_BOX.CheckedChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
             // 
             // OK_BUTTON
             // 
@@ -4586,7 +4586,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting.Can
                     break;
             }
 
-            // Checking the box raises CheckStateChanged when the value changes. That runs the
+            // Checking the box raises CheckedChanged when the value changes. That runs the
             // detail search and fills the bit time list the loops below walk.
             DETAILS_CHECK_BOX.Checked = can_setting_struct.IsDetails;
             DETAILS_GROUP_BOX.Enabled = DETAILS_CHECK_BOX.Checked;
@@ -5070,6 +5070,8 @@ namespace GarriNix.StickAnalyzerForCan.Setting.Can
                     break;
                 }
             }
+            // The split saved on OK in detail mode follows the chosen candidate.
+            this.dataBitTimeComposition = baud_rate_struct.DataBitTimeCompostion;
             // Rebuilds the width list from the chosen candidate's phase segment 2.
             SynchronizedJampSet();
 
