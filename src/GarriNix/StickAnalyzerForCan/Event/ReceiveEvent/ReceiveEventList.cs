@@ -279,9 +279,8 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
 		}
 
 		/// <summary>
-		/// Follows the same rules as the int overload, but skips the row at editNumber, so an
-		/// editNumber of -1 compares every row. When editFlag is true, no row is compared and the
-		/// result is always 0.
+		/// Follows the same rules as the int overload. When editFlag is true, the row being edited
+		/// (editNumber) is skipped; when it is false, every row is compared.
 		/// </summary>
 		public short RxEventRepetitionChack(ReceiveEventStruct chack_Struct,bool editFlag)
 		{
@@ -294,7 +293,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
 
 			for(int i=0;i<RxEventArray.Count;i++)
 			{
-				if(editFlag == false&&i!=editNumber)
+				if(!editFlag || i != editNumber)
 				{
 					contentEquals = false;
 					frameEquals = false;

@@ -1596,6 +1596,10 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
                 rx_event_struct.Extra = RX_EXTRA_TEXT_BOX.Text;
 
                 //色
+                // New arrays, because the old ones may be shared with a stored event (a struct
+                // copy keeps the array references).
+                rx_event_struct.FontColor = new Byte[3];
+                rx_event_struct.BackColor = new Byte[3];
                 rx_event_struct.FontColor[0] = RX_FONT_COLOR_TEXT_BOX.ForeColor.R;
                 // These six lines read the colours back from the preview boxes, not from the
                 // BackColor/FontColor arrays. The boxes are what the user last saw. After the
@@ -1842,9 +1846,9 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
         /// </summary>
         private void RX_ID_TEXT_BOX_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Accepted keys are hex digits, backspace (code 8) and '*'; any other key is swallowed
-            // by setting Handled. Accepted lower-case letters are shown in upper case.
-            if ((e.KeyChar < '0' || '9' < e.KeyChar) && (e.KeyChar < 'a' || 'f' < e.KeyChar) && (e.KeyChar < 'A' || 'F' < e.KeyChar) && e.KeyChar != 8 && e.KeyChar != '*')
+            // Accepted keys are hex digits and backspace (code 8); any other key is swallowed by
+            // setting Handled. Accepted lower-case letters are shown in upper case.
+            if ((e.KeyChar < '0' || '9' < e.KeyChar) && (e.KeyChar < 'a' || 'f' < e.KeyChar) && (e.KeyChar < 'A' || 'F' < e.KeyChar) && e.KeyChar != 8)
             {
                 e.Handled = true;
             }
