@@ -129,12 +129,22 @@ namespace GarriNix.StickAnalyzerForCan.Device
 		private void update()
 		{
 			// additionalData starts empty and is passed by ref so FirmwareUpdate can replace it.
-			// Nothing in this class reads it afterwards.
-			byte[] fMBinaryData = HexConverter.ConvertHexFileToBinaryData(this.textBox1.Text);
-			byte[] additionalData = new byte[0];
+			// Nothing in this class reads it afterwards. A bad hex file or reply is shown as an
+			// upload error here, since an exception on this thread would end the program.
+			ActionResult result;
+			try
+			{
+				byte[] fMBinaryData = HexConverter.ConvertHexFileToBinaryData(this.textBox1.Text);
+				byte[] additionalData = new byte[0];
 
-			// アップロードを実行する
-			ActionResult result = DeviceManager.Instance.FirmwareUpdate(fMBinaryData, ref additionalData);
+				// アップロードを実行する
+				result = DeviceManager.Instance.FirmwareUpdate(fMBinaryData, ref additionalData);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(string.Format(StickAnalyzerForCanMessageResources.UploadError, ex.Message), StickAnalyzerForCanMessageResources.UploadErrorDialogBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 
 			// アップロードが失敗していると、エラーダイアログを表示する
 			if (result != ActionResult.Success)
@@ -207,7 +217,7 @@ namespace GarriNix.StickAnalyzerForCan.Device
 			else
 			{
 				// 指定されたファイルが存在しないときはエラーダイアログを表示する
-				MessageBox.Show(StickAnalyzerForCanMessageResources.UploadFileConfirmationError, StickAnalyzerForCanMessageResources.UploadFileUnselectedTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(StickAnalyzerForCanMessageResources.UploadFileUnselectedError, StickAnalyzerForCanMessageResources.UploadFileUnselectedTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 	}

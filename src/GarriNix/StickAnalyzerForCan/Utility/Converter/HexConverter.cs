@@ -47,7 +47,7 @@ namespace GarriNix.StickAnalyzerForCan.Utility.Converter
         private static readonly char MOTOTOLA_HEX_FILE_HEADER = 'S';
 
         // Intel 16進数フォーマットの正規表現文字列
-        private static readonly string INTEL_HEX_REGX_FORMAT = @"(:)(?<length>[0-9A-Fa-f]{2})(?<offset>[0-9A-Fa-f]{4})(?<type>0[0-4])(?<dataAndChecksum>[0-9A-Fa-f]+)";
+        private static readonly string INTEL_HEX_REGX_FORMAT = @"(:)(?<length>[0-9A-Fa-f]{2})(?<offset>[0-9A-Fa-f]{4})(?<type>0[0-5])(?<dataAndChecksum>[0-9A-Fa-f]+)";
 
         // Motorola S-record 16進数フォーマットの正規表現文字列
         private static readonly string MOTOROLA_HEX_REGX_FORMAT = @"([S])(?<type>\d)(?<length>[0-9A-Fa-f]{2})(?<dataAndChecksum>[0-9A-Fa-f]+)";
