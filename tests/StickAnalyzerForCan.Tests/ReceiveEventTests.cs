@@ -33,6 +33,9 @@ namespace StickAnalyzerForCan.Tests
         public void Dispose()
         {
             DeleteAll();
+            // As the next monitor start would: no events, frames shown again.
+            EventManager.Instance.RxEventFlag = false;
+            EventManager.Instance.RxEventPreparation();
         }
 
         [Fact]
