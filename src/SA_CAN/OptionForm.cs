@@ -443,6 +443,9 @@ namespace SA_CAN
                         //モニタ画面の色付け
                         TraceView.monitorOutColorFlag = option_struct.MONOTOR_OUT_COLOR;
 
+                        // OK tells the caller that the options were accepted.
+                        this.DialogResult = DialogResult.OK;
+
                         //フォームを閉じる
                         this.Close();
                     }
@@ -508,6 +511,9 @@ namespace SA_CAN
 
                     //モニタ画面の色付け
                     TraceView.monitorOutColorFlag = option_struct.MONOTOR_OUT_COLOR;
+
+                    // OK tells the caller that the options were accepted.
+                    this.DialogResult = DialogResult.OK;
 
                     //フォームを閉じる
                     this.Close();

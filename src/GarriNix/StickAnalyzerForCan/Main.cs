@@ -50,6 +50,8 @@ namespace GarriNix.StickAnalyzerForCan
         private string latestEventPath = string.Empty;
         private bool windowStatesLoaded;
         private readonly Timer monitorTimer = new Timer();
+        /// <summary>DataChenge中ならtrue</summary>
+        private bool reflecting;
         private readonly StatusBar statusBar = new StatusBar();
         private readonly StatusBarPanel statusPanel = new StatusBarPanel();
         private readonly StatusBarPanel overFlowPanel = new StatusBarPanel();
@@ -231,6 +233,10 @@ namespace GarriNix.StickAnalyzerForCan
         private void Main_FormClosing(object sender, FormClosingEventArgs e)
         {
             MonitorStop();
+            if (OptionForm.Instance.OptionStruct.MONITOR_EXIT_LOG_SAVE)
+            {
+                AskLogSave();
+            }
             SaveExitSettings();
             MonitorDataLogger.Instance.DeleteTemporaryFile();
         }
@@ -247,6 +253,7 @@ namespace GarriNix.StickAnalyzerForCan
             if (manager.ReadOption(settingFile, ref option) == SettingFileResult.Success)
             {
                 OptionForm.Instance.OptionStruct = option;
+                TraceView.monitorOutColorFlag = option.MONOTOR_OUT_COLOR;
             }
             string temporaryPath = null;
             if (manager.ReadTemporary(settingFile, ref temporaryPath) == SettingFileResult.Success)
@@ -402,7 +409,20 @@ namespace GarriNix.StickAnalyzerForCan
         private void ShowOption()
         {
             OptionForm.Instance.FilePath = MonitorDataLogger.Instance.TemporaryFolderPath;
-            OptionForm.Instance.ShowDialog(this);
+            // OK with a stop size out of range already stores the check boxes, so Cancel restores them.
+            Option before = OptionForm.Instance.OptionStruct;
+            // Mono keeps the last DialogResult of a form that is shown again.
+            OptionForm.Instance.DialogResult = DialogResult.None;
+            if (OptionForm.Instance.ShowDialog(this) != DialogResult.OK)
+            {
+                OptionForm.Instance.OptionStruct = before;
+                return;
+            }
+            // The trace is drawn again with the new time expression and colours.
+            if (fileInfoArray.Count > 0)
+            {
+                TraceView.Instance.SetReadMode((ulong)FileInfoStructArrayTotalDataNumberGet());
+            }
         }
 
         private void OpenCanSettingFile()
@@ -559,8 +579,21 @@ namespace GarriNix.StickAnalyzerForCan
         /// <summary>モニター開始</summary>
         public void MonitorStart()
         {
-            if (status == MonitorStatus.Monitor || !MonitorDataLogger.Instance.CheckDriveAvailable())
+            if (status == MonitorStatus.Monitor)
             {
+                return;
+            }
+            if (OptionForm.Instance.OptionStruct.MONITOR_START_LOG_SAVE)
+            {
+                AskLogSave();
+            }
+            if (!MonitorDataLogger.Instance.CheckDriveAvailable())
+            {
+                // A drive that is not fixed has already shown the logger's message.
+                if (MonitorDataLogger.Instance.CheckUseDrive(MonitorDataLogger.Instance.TemporaryFolderPath))
+                {
+                    MessageBox.Show(this, LocalizeLibrary.GetLocalizeValue("MenuCapacityStopText"), StickAnalyzerForCanMessageResources.MonitorLoggerErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 return;
             }
             DeviceManager device = DeviceManager.Instance;
@@ -624,6 +657,13 @@ namespace GarriNix.StickAnalyzerForCan
             {
                 return;
             }
+            if (reflecting)
+            {
+                // Auto-stop inside DataChenge: the batch is finished first, so none of its frames
+                // are lost or left in the stopped logger's queue.
+                BeginInvoke((Action)MonitorStop);
+                return;
+            }
             status = MonitorStatus.Stop;
             monitorTimer.Stop();
             byte[] receive = null;
@@ -668,7 +708,9 @@ namespace GarriNix.StickAnalyzerForCan
             List<MonitorData> list = MonitorDataGetter.Instance.GetData();
             if (list.Count > 0)
             {
+                reflecting = true;
                 EventManager.Instance.DataChenge(ToRealData(list));
+                reflecting = false;
             }
         }
 
@@ -735,6 +777,16 @@ namespace GarriNix.StickAnalyzerForCan
             }
             saveFile = new SaveFile(this);
             saveFile.ShowDialog(this);
+        }
+
+        /// <summary>画面のモニターデータ(一時ファイル)を保存するか尋ねる</summary>
+        private void AskLogSave()
+        {
+            if (fileInfoArray.Count > 0 && ((FileInfoStruct)fileInfoArray[0]).extention == ".tmp" && FileInfoStructArrayTotalDataNumberGet() > 0
+                && MessageBox.Show(this, LocalizeLibrary.GetLocalizeValue("MenuLogSaveQuestion"), LocalizeLibrary.GetLocalizeValue("SaveFileDialogTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                SaveLog();
+            }
         }
 
         /// <summary>ログ保存(SaveFileの保存スレッドから呼ばれる)</summary>

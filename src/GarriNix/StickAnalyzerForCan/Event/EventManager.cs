@@ -1511,9 +1511,9 @@ namespace GarriNix.StickAnalyzerForCan.Event {
         {
             if ((autoStopTimerHour != 0) || (autoStopTimerMinitu != 0))
             {
-                // Hour and minute are compared separately, not as a total elapsed time. Both set
+                // The set time and the elapsed time are compared in total minutes. Both set
                 // values being 0 means auto-stop is off.
-                if ((autoStopTimerHour <= hour) && (autoStopTimerMinitu <= minitu))
+                if ((autoStopTimerHour * 60 + autoStopTimerMinitu) <= (hour * 60 + minitu))
                 {
                     Main.Instance.MonitorStop();
                 }
