@@ -424,7 +424,7 @@ namespace SA_CAN
                 minutes = ( int ) ( mServo / CAL_MINITES );
                 mServo -= CAL_MINITES * minutes;
                 second = ( int ) ( mServo / CAL_SECOND );
-                mServo -= ( int ) ( second / CAL_SECOND );
+                mServo -= second * CAL_SECOND;
 
                 // 時間表記
                 if ( hour != 0 )
@@ -433,7 +433,7 @@ namespace SA_CAN
                     returnValue.Append( string.Format( "{0}:", hour ) + string.Format( "{0, 0:D2}:", minutes ) + string.Format( "{0, 0:D2},", second ) );
                     //時間表記をふたけた、ゼロ文字埋めのかたちで詰める
                     m_servoString = string.Format( "{0, 0:D6}", mServo );
-                    returnValue.Append( m_servoString.Substring( 2, 3 ) );
+                    returnValue.Append( m_servoString.Substring( 0, 3 ) );
                     //残りの3文字も詰める
                     returnValue.Append( "," + m_servoString.Substring( m_servoString.Length - 3, 3 ) );
                 }
@@ -444,7 +444,7 @@ namespace SA_CAN
                     returnValue.Append( string.Format( "{0}:", minutes ) + string.Format( "{0, 0:D2},", second ) );
                     //時間表記をふたけた、ゼロ文字埋めのかたちで詰める
                     m_servoString = string.Format( "{0, 0:D6}", mServo );
-                    returnValue.Append( m_servoString.Substring( 2, 3 ) );
+                    returnValue.Append( m_servoString.Substring( 0, 3 ) );
                     //残りの3文字も詰める
                     returnValue.Append( "," + m_servoString.Substring( m_servoString.Length - 3, 3 ) );
                 }
@@ -454,7 +454,7 @@ namespace SA_CAN
                     // Under one minute only the seconds lead.
                     returnValue.Append( string.Format( "{0},", second ) );
                     m_servoString = string.Format( "{0, 0:D6}", mServo );
-                    returnValue.Append( m_servoString.Substring( 2, 3 ) );
+                    returnValue.Append( m_servoString.Substring( 0, 3 ) );
                     returnValue.Append( "," + m_servoString.Substring( m_servoString.Length - 3, 3 ) );
                 }
             }
@@ -654,10 +654,9 @@ namespace SA_CAN
             }
 
             // サーチクラスインスタンスがnullでなければ前面表示に呼び出す
-            if ( this.search != null )
+            if ( ( this.search != null ) && !this.search.IsDisposed )
             {
-                // Reached whenever a search form reference exists and no new form was created
-                // above.
+                // Reached whenever an open search form exists and no new form was created above.
                 this.search.Activate();
                 return;
             }
@@ -708,6 +707,9 @@ namespace SA_CAN
 
                             //ログファイルを読み込んだバイト列に書いていく
                             ScrollSet( true );
+
+                            //ファイル名を更新
+                            LabelChange();
                         }
                         else
                         {
@@ -880,7 +882,7 @@ namespace SA_CAN
                             this.fileInfoStruct = this.fileInfoStructArray[ e.DiscoveryFileNumber - 1 ];
 
                             //ログファイルを読み込んだバイト列をスクロールありで表示する
-                            ScrollSet( false );
+                            ScrollSet( true );
 
                             //ツールバーのボタン周りのイネーブル変更
                             ToolBarEnabled();
@@ -1349,7 +1351,7 @@ namespace SA_CAN
                                 // "%lu%2cx"
                                 //まずはナンバーを入れる
                                 SIMPLICITY_VIEWER_LIST_VIEW.Items[ stringCount ].SubItems[ 0 ].Text = "";
-                                SIMPLICITY_VIEWER_LIST_VIEW.Items[ stringCount ].SubItems[ 1 ].Text = spiltString[ 0 ];
+                                SIMPLICITY_VIEWER_LIST_VIEW.Items[ stringCount ].SubItems[ 1 ].Text = spiltString[ 0 ].Trim();
 
                                 //次に時間のデータを入れる
 
@@ -1508,9 +1510,12 @@ namespace SA_CAN
                 }
                 else
                 {
-                    // Record position of the selected row. For example, Value 40 with the third
-                    // row selected gives 42.
-                    return vScrollBar1.Value + SIMPLICITY_VIEWER_LIST_VIEW.SelectedItems[ 0 ].Index;
+                    // The record after the selected row. The top row is record Value - 1, or 0 for
+                    // Value 0 and 1, or Maximum - 30 on the last page (as LogFileLoad reads). For
+                    // example, Value 40 with the third row selected gives 42.
+                    long top = ( vScrollBar1.Value <= 1 ) ? 0
+                        : ( vScrollBar1.Value < vScrollBar1.Maximum - LIST_VIEW_LINE_NUMBER ) ? vScrollBar1.Value - 1 : vScrollBar1.Maximum - LIST_VIEW_LINE_NUMBER;
+                    return top + SIMPLICITY_VIEWER_LIST_VIEW.SelectedItems[ 0 ].Index + 1;
                 }
             }
         }

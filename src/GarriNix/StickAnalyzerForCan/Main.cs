@@ -783,7 +783,22 @@ namespace GarriNix.StickAnalyzerForCan
 
         private void ShowSearch()
         {
-            if (!SearchInstanceCheck || fileInfoArray.Count == 0)
+            if (!SearchInstanceCheck)
+            {
+                search.Activate();
+                return;
+            }
+            // 簡易ビューアの検索ウィンドウが開いていれば開かない(検索ウィンドウは一つ)
+            foreach (Form form in Application.OpenForms)
+            {
+                SimplicityViewer viewer = form as SimplicityViewer;
+                if (viewer != null && !viewer.SearchClassIsDispose)
+                {
+                    MessageBox.Show(this, LocalizeLibrary.GetLocalizeValue("SearchAlreadyMainCall"), LocalizeLibrary.GetLocalizeValue("SearchAlreadyError"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+            }
+            if (fileInfoArray.Count == 0)
             {
                 return;
             }

@@ -161,12 +161,12 @@ namespace GarriNix.StickAnalyzerForCan.Mdi {
 		}
 
 		/// <summary>
-		/// 選択した行を返します。選択されていない場合は1を返します。
+		/// 選択した行を返します。選択されていない場合は0を返します。
 		/// </summary>
 		public int GetSelectedNumber {
 			get {
 				if (customListView.SelectedItems.Count == 0) {
-					return 1;
+					return 0;
 				}
 				// 1-based row position.
 				return this.customListView.SelectedItems[0].Index + 1;
