@@ -318,14 +318,14 @@ namespace SA_CAN
 
                 tmp = (FileInfoStruct)Main.fileInfoArray[Main.fileInfoArray.Count - 1];
                 FileStream fs = new FileStream(tmp.filePath, FileMode.Open, FileAccess.Read);
-                for (int i = 1; i < tmp.dataNumber; i++)
+                for (int i = 1; i <= tmp.dataNumber; i++)
                 {
                     if (tmp.extention != CSV_EXTENSION_O)
                     {
                         // The offset assumes fixed-width lines of 95 bytes, or 110 for CSV, line
                         // break included. With dataNumber 1000 and i = 1 this seeks to 999 * 95 =
                         // 94905, the start of the last line, and each further pass steps one line
-                        // back. Offset 0 is never reached.
+                        // back, down to offset 0.
                         fs.Seek((tmp.dataNumber - i) * 95L, SeekOrigin.Begin);
                     }
                     else

@@ -350,11 +350,10 @@ namespace GarriNix.StickAnalyzerForCan
                             //フォームの一時停止ボタンの一時的切替え
                             saveRangeFlag = true;
 
-                            // CSV sources are converted to text. The writer opens in append mode,
-                            // so an existing target file would get more lines added to its end
-                            // instead of being replaced.
+                            // CSV sources are converted to text. The writer replaces an existing
+                            // target file, like the copy above.
                             streamReader = new StreamReader(fileInfoStruct.filePath, Encoding.GetEncoding("Shift_JIS"));
-                            streamWriter = new StreamWriter(fileNameString + "_" + (i + 1) + TXT_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                            streamWriter = new StreamWriter(fileNameString + "_" + (i + 1) + TXT_EXTENSION, false, Encoding.GetEncoding("Shift_JIS"));
 
                             counter = 0;
                             while (counter < fileInfoStruct.dataNumber && saveCancelFlag == false)
@@ -512,7 +511,7 @@ namespace GarriNix.StickAnalyzerForCan
                             // fields are contiguous, so the offset moves forward by exactly the
                             // field width. A comma is inserted after each field.
                             streamReader = new StreamReader(fileInfoStruct.filePath, Encoding.GetEncoding("Shift_JIS"));
-                            streamWriter = new StreamWriter(fileNameString + "_" + (i + 1) + CSV_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                            streamWriter = new StreamWriter(fileNameString + "_" + (i + 1) + CSV_EXTENSION, false, Encoding.GetEncoding("Shift_JIS"));
                             counter = 0;
 
                             while (counter < fileInfoStruct.dataNumber && saveCancelFlag == false)
@@ -654,17 +653,17 @@ namespace GarriNix.StickAnalyzerForCan
 
                 }
 
-                // In range mode the backup always looks for .txt files and the txt statistics
-                // name, whatever the target extension is.
+                // In range mode the backup looks for numbered files with the target extension,
+                // and always for the txt statistics name.
                 if (OptionForm.Instance.OptionStruct.LOGFILE_BACKUP)
                 {
                     int number = 1;
                     //すでにファイルが存在する場合
-                    if (File.Exists(fileNameString + "_" + number + TXT_EXTENSION))
+                    if (File.Exists(fileNameString + "_" + number + extension))
                     {
-                        while (File.Exists(fileNameString + "_" + number + TXT_EXTENSION))
+                        while (File.Exists(fileNameString + "_" + number + extension))
                         {
-                            File.Copy(fileNameString + "_" + number + TXT_EXTENSION, fileNameString + BACKUP + "_" + number + TXT_EXTENSION, true);
+                            File.Copy(fileNameString + "_" + number + extension, fileNameString + BACKUP + "_" + number + extension, true);
                             number++;
                         }
                     }
@@ -694,17 +693,18 @@ namespace GarriNix.StickAnalyzerForCan
                 int i = 0;
                 counter = 0;
                 bool oneLineSetFlag = false;
-                // This opens the last file found above. The stream is replaced inside the loop
-                // below without being closed.
+                // This opens the last file found above. The stream is closed and replaced inside
+                // the loop below.
                 FileStream stream = new FileStream(fileInfoStruct.filePath, FileMode.Open, FileAccess.Read);
                 while (i < Main.fileInfoArray.Count && oneLineSetFlag == false && saveCancelFlag == false)
                 {
                     fileInfoStruct = (FileInfoStruct)Main.fileInfoArray[i];
+                    stream.Close();
                     stream = new FileStream(fileInfoStruct.filePath, FileMode.Open, FileAccess.Read);
                     // Searches the files in order for the line whose NO column equals start.
-                    // counter advances both here and per line inside, so the seek below skips
-                    // ahead in fixed-size steps.
-                    for (counter = 0; counter < fileInfoStruct.dataNumber && oneLineSetFlag == false && saveCancelFlag == false; counter++)
+                    // counter advances per line inside, so the seek below moves to the next block,
+                    // or to the matched line.
+                    for (counter = 0; counter < fileInfoStruct.dataNumber && oneLineSetFlag == false && saveCancelFlag == false; )
                     {
 
                         #region ストリーム設定
@@ -714,9 +714,8 @@ namespace GarriNix.StickAnalyzerForCan
                         }
                         else
                         {
-                            // Near the end of the file the block is sized one line larger than
-                            // what remains.
-                            readArray = new StringBuilder[fileInfoStruct.dataNumber - (counter - 1)];
+                            // Near the end of the file the block takes only the lines that remain.
+                            readArray = new StringBuilder[fileInfoStruct.dataNumber - counter];
                         }
                         streamReader = new StreamReader(stream, Encoding.GetEncoding("Shift_JIS"));
                         for (int j = 0; j < readArray.Length && saveCancelFlag == false; j++)
@@ -761,7 +760,7 @@ namespace GarriNix.StickAnalyzerForCan
                         #endregion
                     }
                     // The file index advances only if start was not found. On a match the current
-                    // stream stays positioned just after the matched block.
+                    // stream stays positioned at the matched line, and counter holds its index.
                     if (!oneLineSetFlag)
                     {
                         i++;
@@ -777,9 +776,9 @@ namespace GarriNix.StickAnalyzerForCan
                 // moving across files in order.
                 while (endFlag == false && saveCancelFlag == false)
                 {
+                    // In the first file counter starts at the matched line, in the next files at 0.
                     streamReader = new StreamReader(stream, Encoding.GetEncoding("Shift_JIS"));
-                    counter = 0;
-                    while (counter < fileInfoStruct.dataNumber && endFlag == false)
+                    while (counter < fileInfoStruct.dataNumber && endFlag == false && saveCancelFlag == false)
                     {
                         if (fileInfoStruct.dataNumber > counter + READ_LINE)
                         {
@@ -934,9 +933,7 @@ namespace GarriNix.StickAnalyzerForCan
                                         streamWriter.Close();
                                         saveFileCounter++;
                                         counter2 = 0;
-                                        // The rollover file here is opened with the .txt
-                                        // extension, although the lines are CSV.
-                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + TXT_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + CSV_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
                                     }
                                 }
                                 #endregion
@@ -1080,21 +1077,22 @@ namespace GarriNix.StickAnalyzerForCan
                         }
                         #endregion
                     }
-                    // The output writer is closed after every source file, and the next pass
-                    // writes through it again without reopening it.
+                    // The output writer stays open across the source files and is closed after
+                    // the copy.
                     stream.Close();
                     streamReader.Close();
-                    streamWriter.Close();
                     i++;
-                    // The copy stops once all source files have been read, even if end was never
-                    // found.
-                    if (i >= Main.fileInfoArray.Count)
+                    // The copy stops once end is found, or once all source files have been read
+                    // even if end was never found.
+                    if (endFlag || i >= Main.fileInfoArray.Count)
                     {
                         break;
                     }
                     fileInfoStruct = (FileInfoStruct)Main.fileInfoArray[i];
                     stream = new FileStream(fileInfoStruct.filePath, FileMode.Open, FileAccess.Read);
+                    counter = 0;
                 }
+                streamWriter.Close();
 
                 #endregion
             }
@@ -1105,7 +1103,7 @@ namespace GarriNix.StickAnalyzerForCan
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             #endregion
-            // Setting this flag makes the next timer tick stop the timer and unhook its handler.
+            // Setting this flag makes the next timer tick stop the timer.
             saveEndFlag = true;
         }
 
@@ -1641,8 +1639,8 @@ namespace GarriNix.StickAnalyzerForCan
         {
             try
             {
-                // The tick only refreshes the title until saveEndFlag is set. It then detaches
-                // itself, so a new Start call needs the handler to be added again.
+                // The tick only refreshes the title until saveEndFlag is set. It then stops the
+                // timer, and the next save starts it again.
                 if (saveEndFlag == false)
                 {
                     if (saveRangeFlag)
@@ -1672,7 +1670,6 @@ namespace GarriNix.StickAnalyzerForCan
                 else
                 {
                     timerForUpdate.Stop();
-                    timerForUpdate.Tick -= new EventHandler(timerForUpdate_Tick);
                 }
             }
             catch

@@ -39,6 +39,8 @@ namespace GarriNix.StickAnalyzerForCan
         private static readonly string CAN_FILE_FILTER = "CAN setting (*.sco)|*.sco";
         private static readonly string EVENT_FILE_FILTER = "Event setting (*.sev)|*.sev";
         private const int SLOT_COUNT = 16;
+        /// <summary>LogFileManagemnt.FileOpenの戻り値 ファイル名・拡張子の不一致</summary>
+        private const int READ_FILE_UNCORRESPONDENCE_ERROR = -13;
 
         private MonitorStatus status = MonitorStatus.Stop;
         private CanSetting canSetting;
@@ -720,10 +722,16 @@ namespace GarriNix.StickAnalyzerForCan
 
         private void OpenLog()
         {
-            if (logFileManagement.FileOpen() == 0)
+            int result = logFileManagement.FileOpen();
+            if (result == 0)
             {
                 TraceView.Instance.SetReadMode((ulong)FileInfoStructArrayTotalDataNumberGet());
                 TraceView.Instance.TraceViewEventAttch();
+            }
+            else if (result == READ_FILE_UNCORRESPONDENCE_ERROR)
+            {
+                // The name is not "<stem>_<n>" or "<stem>_1" of the chosen type is missing.
+                MessageBox.Show(this, LocalizeLibrary.GetLocalizeValue("FileOpenErrorExplanationText"), LocalizeLibrary.GetLocalizeValue("FileOpenError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -740,9 +748,11 @@ namespace GarriNix.StickAnalyzerForCan
         /// <summary>ログ保存(SaveFileの保存スレッドから呼ばれる)</summary>
         public void LogFileSave(string path, long start, long end, string extension)
         {
+            SaveFile dialog = saveFile;
             Invoke((Action)(() => logFileManagement.TimerEventEnabled(true)));
             logFileManagement.FileSave(path, start, end, extension);
-            BeginInvoke((Action)(() => saveFile.Close()));
+            // Cancel has already closed the dialog.
+            BeginInvoke((Action)(() => { if (!dialog.IsDisposed) dialog.Close(); }));
         }
 
         /// <summary>保存中止</summary>

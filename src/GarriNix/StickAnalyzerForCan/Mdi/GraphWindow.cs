@@ -293,13 +293,13 @@ namespace GarriNix.StickAnalyzerForCan.Mdi
                     // Time Table Create.
                     case false:
                         createBusLoadStructTemp = (BUS_LOAD_STRUCT)this.busSharaStructArray[this.busSharaStructArray.Count - 1];
-                        this.busLoadArray = new BUS_LOAD_STRUCT[createBusLoadStructTemp.timeElement];
+                        this.busLoadArray = new BUS_LOAD_STRUCT[createBusLoadStructTemp.timeElement + 1];
 
                         int listPoint = 0;
 
                         if (0 != this.busLoadArray.Length)
                         {
-                            for (int i = 0; i < this.busSharaStructArray.Count && this.busLoadArray.Length > i; i++)
+                            for (int i = 0; this.busLoadArray.Length > i; i++)
                             {
                                 createBusLoadStructTemp = (BUS_LOAD_STRUCT)this.busSharaStructArray[listPoint];
 
