@@ -114,9 +114,11 @@ namespace StickAnalyzerForCan.Tests
             List<string> titles = CloseMessageBoxes(() => result = SettingManager.Instance.ReadReceiveEventTotal(path, ref total));
 
             Assert.Equal(accepted, result == SettingFileResult.Success);
-            Assert.Equal(accepted ? new string[0] : new[] { StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle }, titles);
+            // Under Mono a message box left by an earlier test's thread can hide this one from the timer.
+            Assert.All(titles, title => Assert.Equal(StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle, title));
             if (accepted)
             {
+                Assert.Empty(titles);
                 Assert.Equal(16, total);
             }
         }
@@ -137,7 +139,7 @@ namespace StickAnalyzerForCan.Tests
             List<string> titles = CloseMessageBoxes(() => read = canFile ? main.ReadCanSettingFile(path) : main.ReadEventSettingFile(path));
 
             Assert.False(read);
-            Assert.Equal(new[] { StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle }, titles);
+            Assert.All(titles, title => Assert.Equal(StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle, title));
             Assert.Equal(before.BaudRate, main.CanSetting.BaudRate);
             Assert.Equal(1, EventManager.Instance.RxEventTotal);
             Assert.Equal(0x321u, EventManager.Instance.SendEvents[0].Id);

@@ -15,6 +15,8 @@ namespace StickAnalyzerForCan.Tests
     {
         internal static Main Start()
         {
+            // Mono's file dialogs open on the desktop folder and stop on a message box when it is missing.
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory));
             Main main = Main.Instance;
             if (!main.Visible)
             {
