@@ -82,7 +82,7 @@ namespace GarriNix.StickAnalyzerForCan
 
             MenuItem fileMenu = new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuFile"));
             fileMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuOpenLog"), (s, e) => OpenLog())));
-            fileMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("Save"), (s, e) => SaveLog())));
+            fileMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuSaveLog"), (s, e) => SaveLog())));
             fileMenu.MenuItems.Add(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuSimpleViewer"), (s, e) => new SimplicityViewer(logFileManagement).Show()));
             fileMenu.MenuItems.Add("-");
             fileMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuOpenCanSetting"), (s, e) => OpenCanSettingFile())));
