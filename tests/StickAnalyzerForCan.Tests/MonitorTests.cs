@@ -48,6 +48,31 @@ namespace StickAnalyzerForCan.Tests
         }
 
         [Fact]
+        public void EveryRunOfATimeEventHasABusLoad()
+        {
+            Main main = TestProgram.Start();
+            EventManager.Instance.SendEvents = new[]
+            {
+                new SendEventStruct { EventStartTrigger = 1, SendIntervalUnit = 0, SendInterval = 100, SendFrequency = 0,
+                    StartTimeUnit = 0, Id = 0x123, Dlc = 2, Data = "11 22", SelectionFrame = -1, SelectionIde = -1 },
+            };
+            try
+            {
+                for (int run = 1; run <= 2; run++)
+                {
+                    main.MonitorStart();
+                    TestProgram.Pump(1500);
+                    main.MonitorStop();
+                    Assert.True(Main.statistics_struct.BUS_MAX > 0, "no bus load in run " + run);
+                }
+            }
+            finally
+            {
+                EventManager.Instance.SendEvents = new SendEventStruct[0];
+            }
+        }
+
+        [Fact]
         public void MonitorRecordBecomesEventManagerInput()
         {
             byte[] record = new byte[20];

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -15,7 +16,7 @@ namespace StickAnalyzerForCan.Tests
     public class ReceiveEventTests : IDisposable
     {
         // Positions in the dialog's combo boxes (= ReceiveEventStruct values)
-        private const int MONITOR_START = 0, MONITOR_STOP = 1, EXTEND_OUTPUT = 5;
+        private const int MONITOR_START = 0, MONITOR_STOP = 1, LOGING_STOP = 3, EXTEND_OUTPUT = 5;
         private const int DATA_FRAME = 1, STANDARD = 0;
 
         private readonly Main main;
@@ -84,6 +85,19 @@ namespace StickAnalyzerForCan.Tests
 
             Assert.Equal(new[] { "0200", "0300" }, rows.Select(row => row.P_RECEPTION_ID));
             Assert.Equal("1133", rows[1].P_RECEPTION_DATA);
+        }
+
+        [Fact]
+        public void RunAfterAStopLoggingRunWithTheEventDeletedWritesTheTemporaryLog()
+        {
+            InList(() => Add(LOGING_STOP, "456", Color.White, ""));
+            Monitor(Frame(0x456));
+            DeleteAll();
+
+            Monitor(Frame(0x123), Frame(0x123));
+
+            string[] lines = Main.fileInfoArray.Cast<FileInfoStruct>().SelectMany(info => File.ReadAllLines(info.filePath)).ToArray();
+            Assert.Equal(2, lines.Count(line => line.Contains("0123")));
         }
 
         [Fact]

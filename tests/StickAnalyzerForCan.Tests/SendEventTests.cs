@@ -149,6 +149,34 @@ namespace StickAnalyzerForCan.Tests
             Assert.Equal(2, EventManager.Instance.TxEvenTotal);
         }
 
+        [Fact]
+        public void SettingsMenuEditWithNoEventSelectedSaysSo()
+        {
+            NewEvent("TIME_RADIO_BUTTON", 100, 1, 0, "201");
+            Add();
+            Field<ListView>(txList, "sendEventListView").SelectedItems.Clear();
+            MenuItem edit = main.Menu.MenuItems.Cast<MenuItem>().SelectMany(menu => menu.MenuItems.Cast<MenuItem>())
+                .Single(item => item.Text == LocalizeLibrary.GetLocalizeValue("TransmissionEventEdit"));
+            string message = null;
+
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        message = Field<string>(box, "msgbox_text");
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                edit.PerformClick();
+            }
+
+            Assert.Equal(LocalizeLibrary.GetLocalizeValue("EditEventNotSelected"), message);
+        }
+
         [Theory]
         [InlineData(0, 0, 0x123u, 3, "11 22 33", false, true)]
         [InlineData(0, 0, 0x123u, 3, "11 22 34", false, false)]

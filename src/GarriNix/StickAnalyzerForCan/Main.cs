@@ -97,8 +97,8 @@ namespace GarriNix.StickAnalyzerForCan
             settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("EffectWindowTitle"), (s, e) => ShowReceiveIdSetting())));
             settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("ReceptionEventList"), (s, e) => EventManager.Instance.RxListViewShow(this))));
             settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("TransmissionEventMaking"), (s, e) => EventManager.Instance.TxListTxMessageNewMaking())));
-            settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("TransmissionEventEdit"), (s, e) => EventManager.Instance.SendListTxMessageEdit())));
-            settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("TransmissionEventDelete"), (s, e) => EventManager.Instance.TxListTxMessageRemove())));
+            settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("TransmissionEventEdit"), (s, e) => EventNotSelectedMessage(EventManager.Instance.SendListTxMessageEdit(), "EditEventNotSelected"))));
+            settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("TransmissionEventDelete"), (s, e) => EventNotSelectedMessage(EventManager.Instance.TxListTxMessageRemove(), "DeleteEventNotSelected"))));
             settingMenu.MenuItems.Add("-");
             settingMenu.MenuItems.Add(StopOnly(new MenuItem(LocalizeLibrary.GetLocalizeValue("MenuOption"), (s, e) => ShowOption())));
 
@@ -404,6 +404,15 @@ namespace GarriNix.StickAnalyzerForCan
             canSettingForm.ShowDialog(this);
         }
 
+        /// <summary>送信イベント未選択(-1)なら送信リストの右クリックメニューと同じメッセージを表示</summary>
+        private static void EventNotSelectedMessage(int result, string key)
+        {
+            if (result == -1)
+            {
+                MessageBox.Show(LocalizeLibrary.GetLocalizeValue(key), LocalizeLibrary.GetLocalizeValue("SelectedEventError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         private void ShowReceiveIdSetting()
         {
             SettingManager.Instance.ShowReceiveIdSettingDialog();
@@ -647,6 +656,8 @@ namespace GarriNix.StickAnalyzerForCan
                 MessageBox.Show(this, StickAnalyzerForCanMessageResources.FtdiAccessError + " (" + result + ")", StickAnalyzerForCanMessageResources.FtdiAccessErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // Records that the getter queued after the last run's final reflect belong to no run.
+            MonitorDataGetter.Instance.GetData();
             MonitorManager.Instance.Start();
             startTime = DateTime.Now;
             status = MonitorStatus.Monitor;

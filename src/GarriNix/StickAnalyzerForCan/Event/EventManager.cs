@@ -400,6 +400,7 @@ namespace GarriNix.StickAnalyzerForCan.Event {
                         break;
                 }
             }
+            logingFlag = monitorStatus == MonitorStatus.LogingStart;
         }
 
         /// <summary>
