@@ -327,8 +327,6 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor
             }
             finally
             {
-                driveInfoTimer.Stop();
-                driveInfoTimer.Enabled = false;
                 if (writer != null)
                 {
                     // 最後に残った処理が終了したら一時ファイルを閉じる
@@ -469,6 +467,9 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor
                 // Reset so the next Start is not stopped straight away.
                 this.StopRequest = false;
             }
+            // Stopped here on the UI thread, where Start started it: Mono's timer list is not thread-safe.
+            driveInfoTimer.Stop();
+            driveInfoTimer.Enabled = false;
         }
 
         /// <summary>
