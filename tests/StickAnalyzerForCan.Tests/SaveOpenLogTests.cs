@@ -296,8 +296,9 @@ namespace StickAnalyzerForCan.Tests
                         timer.Stop();
                     }
                 }
-                else if (answered.IsDisposed)
+                else if (answered.IsDisposed || !answered.Visible)
                 {
+                    // A closed dialog is not disposed; a timer left running would close a later test's message box.
                     timer.Stop();
                 }
                 else if (watch.ElapsedMilliseconds > 10000)
