@@ -246,6 +246,10 @@ namespace GarriNix.StickAnalyzerForCan.Device
                 //データの長さを取得するためにデバイスから長さのデータを受信する - 命令は考慮しない
                 result = this.convertFtdiResultToActionResult(FtdiController.FT_Read(this.handle
                     , header, (UInt32)header.Length, out readSize));
+                if (result == ActionResult.Ok && readSize < header.Length)
+                {
+                    result = ActionResult.FtdiTimeout;
+                }
                 //受信が成功した場合
                 if (result == ActionResult.Ok)
                 {
@@ -267,6 +271,10 @@ namespace GarriNix.StickAnalyzerForCan.Device
                     //データを受信する
                     result = this.convertFtdiResultToActionResult(FtdiController.FT_Read(this.handle
                     , data, (UInt32)data.Length, out readSize));
+                    if (result == ActionResult.Ok && readSize < data.Length)
+                    {
+                        result = ActionResult.FtdiTimeout;
+                    }
 
                     //受信が成功した場合
                     if (result == ActionResult.Ok)
@@ -883,7 +891,7 @@ namespace GarriNix.StickAnalyzerForCan.Device
                 {
                     // Major and minor are joined as a decimal string, so bytes 1 and 0 give "1.0",
                     // i.e. 1.0. That value selects the fixed 3-byte replies in receiveCommand.
-                    this.firmwareVersion = float.Parse(String.Format("{0}.{1}",receive[3],receive[2]));
+                    this.firmwareVersion = float.Parse(String.Format("{0}.{1}",receive[3],receive[2]), System.Globalization.CultureInfo.InvariantCulture);
                     // This is set before the start command so that its reply is already read the
                     // update way.
                     this.firmwareUpdate = true;
