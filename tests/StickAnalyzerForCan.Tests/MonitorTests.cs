@@ -95,6 +95,22 @@ namespace StickAnalyzerForCan.Tests
         }
 
         [Fact]
+        public void RecordWithALengthFieldOverEightGivesTheEightDataBytesItHolds()
+        {
+            byte[] record = new byte[20];
+            record[0] = 1 | (15 << 4);   // Tx, length field 15
+            for (int i = 12; i < record.Length; i++)
+            {
+                record[i] = (byte)i;
+            }
+
+            REAL_DATA data = Main.ToRealData(new List<MonitorData> { new MonitorData(record) }).Single();
+
+            Assert.Equal(8, data.R_DLC);
+            Assert.Equal(record.Skip(12), data.Data);
+        }
+
+        [Fact]
         public void OverflowRecordIsShownAndCountedAsOverflow()
         {
             TestProgram.Start();

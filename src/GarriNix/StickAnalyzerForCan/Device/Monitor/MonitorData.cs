@@ -29,7 +29,7 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor {
 		/// 解込み対象の値を解析する際にエラーが発生した。		
 		/// </exception>
 		public MonitorData(byte[] value) {
-			// The layout needs at least 12 bytes plus the data length, or the reads below throw.
+			// The layout needs at least 12 bytes, or the reads below throw.
 			Byte temp = 0;
 			// The first two bytes form a little-endian 16-bit word. From bit 0: 1 bit data type, 2
 			// bits frame type, 1 bit ID type, 4 bits length, 3 bits error type.
@@ -48,8 +48,8 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor {
 			dataType >>= 1;
 
 			temp = (byte)(dataType & 0x0F);
-			// Four bits allow lengths up to 15; a length over 8 copies that many bytes from offset
-			// 12 onward.
+			// Four bits allow lengths up to 15; the copy from offset 12 takes no more bytes than
+			// the record holds.
 			this.length = temp;
 			dataType >>= 4;
 
@@ -63,7 +63,7 @@ namespace GarriNix.StickAnalyzerForCan.Device.Monitor {
 
 			this.id = BitConverter.ToUInt32(value, 8);
 
-			this.data = new byte[this.length];
+			this.data = new byte[Math.Min(this.length, value.Length - 12)];
 			Buffer.BlockCopy(value, 12, this.data, 0, this.data.Length);
 		}
 		/// <summary>パケット受信IDの単独利用インスタンスを生成します。</summary>
