@@ -123,6 +123,30 @@ namespace StickAnalyzerForCan.Tests
         }
 
         [Fact]
+        public void EditThatClearsTheDlcAndDataSavesTheRuleWithoutThem()
+        {
+            InList(() => Add(EXTEND_OUTPUT, "123", Color.Red, "HIT", "01", "02"));
+            Assert.Equal(2, EventManager.Instance.ReceiveEvents[0].Dlc);
+
+            InList(() =>
+            {
+                ListItems()[0].Selected = true;
+                InDialog(() => Click(list, "RX_EVENT_EDIT_BUTTON"), () =>
+                {
+                    foreach (string box in new[] { "RX_DLC_TEXT_BOX", "RX_DATA_TEXT_BOX1", "RX_DATA_TEXT_BOX2" })
+                    {
+                        Find<TextBox>(dialog, box).Text = "";
+                    }
+                    Click(dialog, "ADD_BUTTON");
+                });
+            });
+
+            ReceiveEventStruct saved = Assert.Single(EventManager.Instance.ReceiveEvents);
+            Assert.Equal(-1, saved.Dlc);
+            Assert.Equal("", saved.Data);
+        }
+
+        [Fact]
         public void IdBoxRejectsAsterisk()
         {
             KeyPressEventArgs key = new KeyPressEventArgs('*');

@@ -262,9 +262,9 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
                 {
                     // The ID text is read as hexadecimal. For example, "7FF" gives 2047, which is
                     // accepted under position 0, while "800" gives 2048, which is rejected.
-                    uint tempID = Convert.ToUInt32(RX_ID_TEXT_BOX.Text, 16);
+                    uint tempID;
                     //入力値が指定範囲内かチェック
-                    if (tempID <= IDLimit)
+                    if (UInt32.TryParse(RX_ID_TEXT_BOX.Text, System.Globalization.NumberStyles.AllowHexSpecifier, null, out tempID) && tempID <= IDLimit)
                     {
                         // The cast to int cannot change the sign. The largest accepted value,
                         // 0x1FFFFFFF = 536,870,911, is below int.MaxValue (2,147,483,647).
@@ -544,6 +544,8 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
             {
                 //入力されたIDの重複チェックの際に使用するint;
                 Int16 repetitionResult = 0;
+                rx_event_struct.Dlc = -1;
+                rx_event_struct.Data = "";
 
                 //条件設定
                 if (RX_EVENT_CONTENT_COMBO_BOX.SelectedIndex != -1)
@@ -1044,8 +1046,8 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
                                             rxEventContentErrorFlag = true;
                                         }
                                         break;
-                                    // DLC 0 lands here and leaves Data untouched. After
-                                    // RxEventStructInitialize, Data is an empty string.
+                                    // DLC 0 lands here and leaves Data as the empty string
+                                    // set at the start of the click.
                                     default:
                                         break;
                                 }
@@ -1696,7 +1698,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
             //ユーザー定義色の表示
             this.colorDialog.FullOpen = true;
             //色格納用配列の初期化
-            this.rx_event_struct.BackColor = new Byte[3];
+            this.rx_event_struct.BackColor = new Byte[] { RX_BACK_COLOR_TEXT_BOX.BackColor.R, RX_BACK_COLOR_TEXT_BOX.BackColor.G, RX_BACK_COLOR_TEXT_BOX.BackColor.B };
             //ダイアログ表示
             if (this.colorDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1722,7 +1724,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
             //ユーザー定義色の表示
             this.colorDialog.FullOpen = true;
             //色格納用配列の初期化
-            this.rx_event_struct.FontColor = new Byte[3];
+            this.rx_event_struct.FontColor = new Byte[] { RX_FONT_COLOR_TEXT_BOX.ForeColor.R, RX_FONT_COLOR_TEXT_BOX.ForeColor.G, RX_FONT_COLOR_TEXT_BOX.ForeColor.B };
             //ダイアログ表示
             if (this.colorDialog.ShowDialog() == DialogResult.OK)
             {
