@@ -10,6 +10,7 @@ using GarriNix.StickAnalyzerForCan.Device;
 using GarriNix.StickAnalyzerForCan.Event;
 using GarriNix.StickAnalyzerForCan.Event.SendEvent;
 using GarriNix.StickAnalyzerForCan.OldSdk.Ftdi;
+using GarriNix.StickAnalyzerForCan.Setting;
 using SA_CAN;
 using Xunit;
 
@@ -147,6 +148,20 @@ namespace StickAnalyzerForCan.Tests
             Invoke(txList, "TxList_MenuItem2_Click");
             Assert.Equal(new byte[] { 0, 2, 0 }, Counters());
             Assert.Equal(2, EventManager.Instance.TxEvenTotal);
+        }
+
+        [Fact]
+        public void DeletingOneOfTwoEventsThatSendTheSameRemoteFrameKeepsItsRemoteId()
+        {
+            SendEventStruct remote = new SendEventStruct { EventStartTrigger = 1, SendInterval = 100, SendFrequency = 1, StartTimeUnit = -1,
+                Frame = 1, Id = 0x123, Dlc = 2, Data = "", SelectionFrame = -1, SelectionIde = -1 };
+            EventManager.Instance.SendEvents = new[] { remote, remote };
+            ReceiveId remoteId = Assert.Single(SettingManager.Instance.SelectionRemoteMessageCollection);
+
+            Select(0);
+            Invoke(txList, "TxList_MenuItem2_Click");
+
+            Assert.Equal(new[] { remoteId }, SettingManager.Instance.SelectionRemoteMessageCollection);
         }
 
         [Fact]

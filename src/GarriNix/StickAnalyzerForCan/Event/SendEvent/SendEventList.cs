@@ -101,10 +101,10 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             {
                 bool remote = true;
                 // The remote ID is kept while any remaining remote-frame event has a matching
-                // selection ID, IDE and DLC. It is unregistered only when none match.
+                // sent ID, IDE and DLC. It is unregistered only when none match.
                 foreach (SendEventStruct ev in this.sendEventList)
                 {
-                    if ((ev.Frame == 1) && ((long)ev.SelectionId == oldRemoteId.Value.RemoteId) && (ev.SelectionIde == oldRemoteId.Value.RemoteIde) && (ev.SelectionDlc == oldRemoteId.Value.RemoteDlc))
+                    if ((ev.Frame == 1) && ((int)ev.Id == oldRemoteId.Value.RemoteId) && (ev.Ide == oldRemoteId.Value.RemoteIde) && (ev.Dlc == oldRemoteId.Value.RemoteDlc))
                     {
                         remote = false;
                         break;
@@ -199,8 +199,6 @@ namespace GarriNix.StickAnalyzerForCan.Event.SendEvent
             byte TimePassageCount = 0;  //時間経過カウント
             byte ReceiveCount = 0;      //メッセージ受信カウント
 
-            //リモートイベントID Clear
-            SettingManager.Instance.ClearSelectionRemoteMessage();
             List<ReceiveId> remoteIdList = new List<ReceiveId>();
             // Events are staged here so that the current list and view are replaced only after the
             // cap check passes.
