@@ -39,6 +39,11 @@ namespace StickAnalyzerForCan.Tests
             Assert.True(hits.Length >= 2);
 
             TraceList().SelectedItems.Clear();
+            // Up and Down with no row selected leave the trace as it is
+            foreach (Keys key in new[] { Keys.Up, Keys.Down })
+            {
+                typeof(TraceView).GetMethod("TRACE_RESULT_LIST_VIEW_KeyDown", Private).Invoke(TraceView.Instance, new object[] { null, new KeyEventArgs(key) });
+            }
             Search search = OpenMainSearch(main);
             try
             {

@@ -1140,7 +1140,7 @@ namespace GarriNix.StickAnalyzerForCan.Mdi {
 				// one line, and other moves stay inside the list view.
 				switch (e.KeyData) {
 					case Keys.Up:
-						if (this.customListView.SelectedItems[0].Index == 0) {
+						if (0 < this.customListView.SelectedItems.Count && this.customListView.SelectedItems[0].Index == 0) {
 							if (this.vScrollBar1.Minimum < this.vScrollBar1.Value) {
 								this.vScrollBar1.Value -= 1;
 								this.update();
@@ -1151,7 +1151,7 @@ namespace GarriNix.StickAnalyzerForCan.Mdi {
 						}
 						break;
 					case Keys.Down:
-						if (customListView.SelectedItems[0].Index == (this.customListView.Items.Count - 1)) {
+						if (0 < customListView.SelectedItems.Count && customListView.SelectedItems[0].Index == (this.customListView.Items.Count - 1)) {
 							if (this.vScrollBar1.Value < (this.vScrollBar1.Maximum - this.vScrollBar1.LargeChange + 1)) {
 								this.vScrollBar1.Value += 1;
 								this.update();
