@@ -69,6 +69,7 @@ namespace StickAnalyzerForCan.Tests
         [InlineData(0, "100", null)]
         [InlineData(0, "1000", null)]
         [InlineData(0, "2000", "BaudRateHightSpeedError")]
+        [InlineData(0, "990", "InputBaudRateSettingError")]
         [InlineData(1, "4.9", "BaudRateLowSpeedError")]
         [InlineData(1, "5", null)]
         [InlineData(1, "125", null)]
@@ -81,7 +82,7 @@ namespace StickAnalyzerForCan.Tests
             {
                 Control<ComboBox>(form, "SPEED_COMBO_BOX").SelectedIndex = speed;
                 ComboBox baudRate = Control<ComboBox>(form, "BAUD_RATE_COMBO_BOX");
-                baudRate.SelectedIndex = 0;
+                baudRate.SelectedIndex = -1;
                 baudRate.Text = kbps;
 
                 List<string> messages = Drive(() => Control<Button>(form, "OK_BUTTON").PerformClick());

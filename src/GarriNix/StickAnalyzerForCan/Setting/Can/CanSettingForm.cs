@@ -4339,17 +4339,17 @@ namespace GarriNix.StickAnalyzerForCan.Setting.Can
         public void SetBaudRateStruct()
         {
             // Index 0 is the free-input entry, so LabelChange applies no preset. Its text is
-            // replaced by the window's rate on the next line.
+            // replaced by the window's rate in kbps on the next line.
             BAUD_RATE_COMBO_BOX.SelectedIndex = 0;
-            BAUD_RATE_COMBO_BOX.Text = dataBitTime.BaudRate.ToString();
+            BAUD_RATE_COMBO_BOX.Text = (dataBitTime.BaudRate / 1000).ToString();
             BaudrateStruct tempBaudrateStruct;
             tempBaudrateStruct = new BaudrateStruct();
 
             // Captured before Detection, which replaces baud_rate_struct with each candidate it
             // builds.
             tempBaudrateStruct = baud_rate_struct;
-            // float.Parse throws if the rate text is not a number.
-            Detection(float.Parse(BAUD_RATE_COMBO_BOX.Text));
+            // The search takes the window's rate in bps.
+            Detection(dataBitTime.BaudRate);
             DATA_BIT_TIME_COMBO_BOX.Text = tempBaudrateStruct.DataBitTime.ToString();
             SAMPLING_POINT_COMBO_BOX.Text = tempBaudrateStruct.SamplePoint.ToString();
 
@@ -4775,8 +4775,13 @@ namespace GarriNix.StickAnalyzerForCan.Setting.Can
                     else if (!DETAILS_CHECK_BOX.Checked && BAUD_RATE_COMBO_BOX.SelectedIndex <= 0)
                     {
                         // Detection puts its pick into baud_rate_struct. If it finds no candidate,
-                        // baud_rate_struct keeps its earlier values, and those are saved.
+                        // a warning is shown and the timing is not saved.
                         Detection();
+                        if (dataBitTimeCompositionArray.Count == 0)
+                        {
+                            MessageBox.Show(LocalizeLibrary.GetLocalizeValue("InputBaudRateSettingError"), LocalizeLibrary.GetLocalizeValue("BaudRateInputError"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            return;
+                        }
                         can_setting_struct.Baudrate.DataBitTime = baud_rate_struct.DataBitTime;
                         can_setting_struct.Baudrate.DataBitTimeCompostion = baud_rate_struct.DataBitTimeCompostion;
                         can_setting_struct.Baudrate.Priscara = baud_rate_struct.Priscara;
@@ -5240,6 +5245,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting.Can
                         {
                             // Detail mode refills the lists. Otherwise Detection reads the box
                             // text itself and picks one candidate.
+                            SYNCHRONIZED_JAMP_WIDTH_COMBO_BOX.SelectedIndex = 0;
                             Detection(temp);
                         }
                         else
