@@ -168,12 +168,12 @@ namespace GarriNix.StickAnalyzerForCan.Setting {
 						} else if(isSection) {
 							key = String.Empty;
 							foreach(String setKey in temporaryDictionary.Keys) {
-								// The pattern is not anchored, so the first dictionary key found
-								// anywhere in the key part wins; with keys "ID" and "ID2", a line
-								// "ID2=5" may be rewritten as "ID".
+								// The pattern is not anchored, so the trimmed key part must equal
+								// the dictionary key exactly; with keys "ID" and "ID2", a line
+								// "ID2=5" is not taken for "ID".
 								regex = new Regex(String.Format(KEY_AND_VALUE_REGEX_FORMAT, setKey));
 								match = regex.Match(line);
-								if(match.Success) {
+								if(match.Success && match.Groups[GROUP_SECTION_KEY].Value.Trim() == setKey.Trim()) {
 									key = setKey;
 									break;
 								}
@@ -181,7 +181,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting {
 							// This tests the last match tried, so it is true only when the loop
 							// above broke on a hit; with an empty dictionary the stale header
 							// match is false here.
-							if(match.Success) {
+							if(match.Success && match.Groups[GROUP_SECTION_KEY].Value.Trim() == key.Trim()) {
 								sw.WriteLine(SECTION_VALUE_WRITE_FORMAT, key, temporaryDictionary[key]);
 								temporaryDictionary.Remove(key);
 
