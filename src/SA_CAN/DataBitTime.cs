@@ -901,6 +901,7 @@ namespace SA_CAN
             if (DATA_BIT_TIME_COMPOSITION_LIST_VIEW.Items.Count == 0)
             {//一致しない場合は誤差を許容して再検出
                 errorMargin = 0;
+                double matchedClock = 0;
                 dataBitTimeCount = 8;
                 while (dataBitTimeCount < 26)
                 {
@@ -917,6 +918,7 @@ namespace SA_CAN
                         // Both edges of the window are inclusive.
                         if (systemClock - errorMargin <= baudRate && systemClock + errorMargin >= baudRate)
                         {
+                            matchedClock = systemClock;
                             listViewItem = new ListViewItem();
                             listViewItem.Text = dataBitTimeCount.ToString();
                             int i = (int)dataBitTimeCount;
@@ -1544,12 +1546,12 @@ namespace SA_CAN
                 // pass, i.e. no exact split exists.
                 if (DATA_BIT_TIME_COMPOSITION_LIST_VIEW.Items.Count > 0)
                 {
-                    if (systemClock - errorMargin <= baudRate)
+                    if (matchedClock < baudRate)
                     {
                         MessageBox.Show(LocalizeLibrary.GetLocalizeValue("BaudRateSettingErrorMargiｎMinusErrorText"), LocalizeLibrary.GetLocalizeValue("BaudRateSettingErrorMarginError"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    else if (systemClock + errorMargin >= baudRate)
+                    else if (matchedClock > baudRate)
                     {
                         MessageBox.Show(LocalizeLibrary.GetLocalizeValue("BaudRateSettingErrorMarginPlusErrorText"), LocalizeLibrary.GetLocalizeValue("BaudRateSettingErrorMarginError"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
