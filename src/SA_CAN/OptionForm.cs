@@ -352,6 +352,9 @@ namespace SA_CAN
         /// <param name="e">EventArgs情報</param>
         private void button1_Click(object sender, EventArgs e)
         {
+            // 入力前の設定を保持
+            Option previousOption = option_struct;
+
             // 表示形式
             option_struct.MONITOR_TIME_EXPRESSION = MONITOR_TIME_EXPRESSION_CHECK_BOX.Checked;
 
@@ -412,8 +415,8 @@ namespace SA_CAN
 
             // The MByte limit is accepted only when 30 <= value < free space in whole MByte. For
             // example, with 1,073,741,824 bytes free, percentDrive is 1024, so 30..1023 pass. All
-            // check boxes above are already stored in option_struct before this check; only
-            // STOP_SIZE and closing the form depend on it.
+            // check boxes above are already stored in option_struct before this check and are put
+            // back if it fails; STOP_SIZE and closing the form depend on it.
             if (CAPACITY_USER_INPUT_RADIO_BUTTON.Checked == true)
             {
                 //パーセント入力の値を初期化
@@ -456,6 +459,7 @@ namespace SA_CAN
                         // The same message is used for out-of-range input and for text that cannot
                         // be parsed. percentDrive is appended so the user sees the upper bound in
                         // whole MByte.
+                        option_struct = previousOption;
                         MessageBox.Show(LocalizeLibrary.GetLocalizeValue("CapacityErrorUserMessage1")
                             + "\n" + LocalizeLibrary.GetLocalizeValue("CapacityErrorUserMessage2") + string.Format("{0}", percentDrive)
                             , LocalizeLibrary.GetLocalizeValue("CapacityError")
@@ -468,6 +472,7 @@ namespace SA_CAN
                 //数値に変換できない場合
                 else
                 {
+                    option_struct = previousOption;
                     MessageBox.Show(LocalizeLibrary.GetLocalizeValue("CapacityErrorUserMessage1")
                         + "\n" + LocalizeLibrary.GetLocalizeValue("CapacityErrorUserMessage2") + string.Format("{0}", percentDrive)
                         , LocalizeLibrary.GetLocalizeValue("CapacityError")
@@ -524,6 +529,7 @@ namespace SA_CAN
                 {
                     // The percentage range is 1..80 inclusive. This message does not append a
                     // drive figure.
+                    option_struct = previousOption;
                     MessageBox.Show(LocalizeLibrary.GetLocalizeValue("CapacityErrorPercentMessage")
                         , LocalizeLibrary.GetLocalizeValue("CapacityError")
                         , MessageBoxButtons.OK
@@ -536,6 +542,7 @@ namespace SA_CAN
             else
             {
                 // A non-numeric or empty percentage gets the same message as an out-of-range one.
+                option_struct = previousOption;
                 MessageBox.Show(LocalizeLibrary.GetLocalizeValue("CapacityErrorPercentMessage")
                     , LocalizeLibrary.GetLocalizeValue("CapacityError")
                     , MessageBoxButtons.OK

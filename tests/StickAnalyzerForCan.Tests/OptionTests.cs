@@ -100,6 +100,38 @@ namespace StickAnalyzerForCan.Tests
             }
         }
 
+        [Fact]
+        public void CancelAfterARefusedOkKeepsTheOptionsFromBefore()
+        {
+            Main main = TestProgram.Start();
+            Option saved = OptionForm.Instance.OptionStruct;
+            OptionForm.Instance.OptionStruct = BaseOption();
+            try
+            {
+                OptionDialog(main, form =>
+                {
+                    Field<CheckBox>(form, "MONITOR_TIME_EXPRESSION_CHECK_BOX").Checked = true;
+                    Field<RadioButton>(form, "CAPACITY_USER_INPUT_RADIO_BUTTON").Checked = true;
+                    // Under the 30 MByte minimum: OK shows an error and leaves the dialog open
+                    Field<TextBox>(form, "CAPACITY_INPUT_TEXT_BOX1").Text = "1";
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                        closer.Start();
+                        Field<Button>(form, "OK_BUTTON").PerformClick();
+                    }
+                    Assert.True(form.Visible);
+                }, "CANCEL_BUTTON");
+
+                Assert.False(OptionForm.Instance.OptionStruct.MONITOR_TIME_EXPRESSION);
+                Assert.False(OptionForm.Instance.OptionStruct.CAPACITY_STOP_TYPE);
+            }
+            finally
+            {
+                OptionForm.Instance.OptionStruct = saved;
+            }
+        }
+
         /// <summary>The logger's 40 s check while logging: free space under the limit stops monitoring.</summary>
         [Theory]
         [InlineData(true, 1u, MonitorStatus.Monitor)]
@@ -142,8 +174,8 @@ namespace StickAnalyzerForCan.Tests
             return new[] { new REAL_DATA { R_RX = 1, R_ID = 0x123, R_DLC = 1, Data = new byte[] { 0x11 }, R_DATA = "11", R_TIME_STAMP = microSecond } };
         }
 
-        /// <summary>Settings > Options, as clicked; change runs on the shown dialog, then OK.</summary>
-        private static void OptionDialog(Main main, Action<OptionForm> change)
+        /// <summary>Settings > Options, as clicked; change runs on the shown dialog, then OK (or the button named).</summary>
+        private static void OptionDialog(Main main, Action<OptionForm> change, string button = "OK_BUTTON")
         {
             MenuItem item = main.Menu.MenuItems[1].MenuItems.Cast<MenuItem>().Single(m => m.Text == LocalizeLibrary.GetLocalizeValue("MenuOption"));
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -153,7 +185,7 @@ namespace StickAnalyzerForCan.Tests
                 {
                     timer.Stop();
                     change(OptionForm.Instance);
-                    Field<Button>(OptionForm.Instance, "OK_BUTTON").PerformClick();
+                    Field<Button>(OptionForm.Instance, button).PerformClick();
                 }
             };
             timer.Start();

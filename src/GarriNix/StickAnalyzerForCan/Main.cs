@@ -422,13 +422,10 @@ namespace GarriNix.StickAnalyzerForCan
         private void ShowOption()
         {
             OptionForm.Instance.FilePath = MonitorDataLogger.Instance.TemporaryFolderPath;
-            // OK with a stop size out of range already stores the check boxes, so Cancel restores them.
-            Option before = OptionForm.Instance.OptionStruct;
             // Mono keeps the last DialogResult of a form that is shown again.
             OptionForm.Instance.DialogResult = DialogResult.None;
             if (OptionForm.Instance.ShowDialog(this) != DialogResult.OK)
             {
-                OptionForm.Instance.OptionStruct = before;
                 return;
             }
             // The trace is drawn again with the new time expression and colours.
