@@ -197,9 +197,9 @@ namespace SA_CAN
                 string inputExtension;
                 // An empty box, or 20 digits above long.MaxValue (9223372036854775807), makes
                 // Parse throw. The catch below then reports a failed save.
-                startRange = long.Parse(SAVE_RANGE_START_LINE_NUMBER_TEXT_BOX.Text);
-                endRange = long.Parse(SAVE_RANGE_END_LINE_NUMBER_TEXT_BOX.Text);
-                if ((SAVE_FILE_TEXT_BOX.Text != string.Empty) && (SAVE_FILE_TEXT_BOX.Text != LocalizeLibrary.GetLocalizeValue("SaveFilePointInputPath")))
+                startRange = long.Parse(GetText(SAVE_RANGE_START_LINE_NUMBER_TEXT_BOX));
+                endRange = long.Parse(GetText(SAVE_RANGE_END_LINE_NUMBER_TEXT_BOX));
+                if ((GetText(SAVE_FILE_TEXT_BOX) != string.Empty) && (GetText(SAVE_FILE_TEXT_BOX) != LocalizeLibrary.GetLocalizeValue("SaveFilePointInputPath")))
                 {
                     // Start must lie in 1..receptionNumber and not exceed end. End itself is not
                     // capped here.
@@ -212,7 +212,7 @@ namespace SA_CAN
                         // A name with no dot yields the whole text and lands in the final else.
                         // Mixed case such as "Csv" also lands there, so "log.Csv" becomes
                         // "log.Csv.txt".
-                        extensionTmp = SAVE_FILE_TEXT_BOX.Text.Split(new char[] { '.' });
+                        extensionTmp = GetText(SAVE_FILE_TEXT_BOX).Split(new char[] { '.' });
                         inputExtension = extensionTmp[extensionTmp.Length - 1];
                         if ((inputExtension == CSV_EXTENSION) || (inputExtension == CSV_EXTENSION.ToUpper()))
                         {
@@ -228,10 +228,10 @@ namespace SA_CAN
                         }
                         else
                         {
-                            SAVE_FILE_TEXT_BOX.Text = (SAVE_FILE_TEXT_BOX.Text + ".txt");
+                            this.Invoke(new myDelegate(delegate { SAVE_FILE_TEXT_BOX.Text = (SAVE_FILE_TEXT_BOX.Text + ".txt"); }));
                             extension = ".txt";
                         }
-                        ((Main)sender).LogFileSave(SAVE_FILE_TEXT_BOX.Text, startRange, endRange, extension);
+                        ((Main)sender).LogFileSave(GetText(SAVE_FILE_TEXT_BOX), startRange, endRange, extension);
                         ((Main)sender).logFileManagement.SaveEndFlag = true;
                         ((Main)sender).logFileManagement.StreamDeleter();
                     }
@@ -386,6 +386,13 @@ namespace SA_CAN
 
         private delegate void myDelegate();
 
+        private string GetText(TextBox box)
+        {
+            string text = null;
+            this.Invoke(new myDelegate(delegate { text = box.Text; }));
+            return text;
+        }
+
         string extension;
         void REFERENCE_BUTTON_Click(object sender, EventArgs e)
         {
@@ -434,10 +441,10 @@ namespace SA_CAN
         void SAVE_FILE_TEXT_BOX_KeyPress(object sender, KeyPressEventArgs e)
         {
             // The box shows a placeholder. The first key other than Escape (0x1b) replaces it with
-            // that character and moves the caret to the end.
+            // that character (Backspace leaves the placeholder) and moves the caret to the end.
             if ((e.KeyChar != (char)0x1b) && (SAVE_FILE_TEXT_BOX.Text == LocalizeLibrary.GetLocalizeValue("SaveFilePointInputPath")))
             {
-                SAVE_FILE_TEXT_BOX.Text = e.KeyChar.ToString();
+                SAVE_FILE_TEXT_BOX.Text = (e.KeyChar == (char)0x08) ? string.Empty : e.KeyChar.ToString();
                 //キャレットの位置を変える
                 SAVE_FILE_TEXT_BOX.Select(SAVE_FILE_TEXT_BOX.Text.Length, SAVE_FILE_TEXT_BOX.Text.Length);
                 e.Handled = true;
