@@ -13,7 +13,7 @@ using Xunit;
 
 namespace StickAnalyzerForCan.Tests
 {
-    /// <summary>CAN通信設定(J2): CanSettingFormのOKからMain、スティックまで</summary>
+    /// <summary>CAN通信設定: CanSettingFormのOKからMain、スティックまで</summary>
     public class CanSettingTests
     {
         private const double CanClock = 24000000;

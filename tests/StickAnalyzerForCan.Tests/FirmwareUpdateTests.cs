@@ -10,7 +10,7 @@ using Xunit;
 
 namespace StickAnalyzerForCan.Tests
 {
-    /// <summary>J13 version and J14 firmware update: HexConverter, DeviceManager.FirmwareUpdate, VersionWindow.</summary>
+    /// <summary>Version and firmware update: HexConverter, DeviceManager.FirmwareUpdate, VersionWindow.</summary>
     public class FirmwareUpdateTests
     {
         [Fact]

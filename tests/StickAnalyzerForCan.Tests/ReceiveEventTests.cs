@@ -12,7 +12,7 @@ using Xunit;
 
 namespace StickAnalyzerForCan.Tests
 {
-    /// <summary>J4: receive-event list and dialog, and the events' effect on monitoring</summary>
+    /// <summary>Receive-event list and dialog, and the events' effect on monitoring</summary>
     public class ReceiveEventTests : IDisposable
     {
         // Positions in the dialog's combo boxes (= ReceiveEventStruct values)

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace StickAnalyzerForCan.Tests
 {
-    /// <summary>J3: 受信IDフィルタとリモートフレーム枠(Effect ダイアログ → EventManager.DataChenge)</summary>
+    /// <summary>受信IDフィルタとリモートフレーム枠(Effect ダイアログ → EventManager.DataChenge)</summary>
     public class ReceiveIdFilterTests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

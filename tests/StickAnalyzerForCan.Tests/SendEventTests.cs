@@ -16,7 +16,7 @@ using Xunit;
 
 namespace StickAnalyzerForCan.Tests
 {
-    /// <summary>送信イベント(J5): 設定ダイアログ、送信イベントリスト、スティックへの送信</summary>
+    /// <summary>送信イベント: 設定ダイアログ、送信イベントリスト、スティックへの送信</summary>
     public class SendEventTests : IDisposable
     {
         private readonly Main main = TestProgram.Start();

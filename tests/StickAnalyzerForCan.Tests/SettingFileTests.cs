@@ -12,7 +12,7 @@ using Xunit;
 
 namespace StickAnalyzerForCan.Tests
 {
-    /// <summary>Settings files (.sco/.sev and the option file) written and read back (J12).</summary>
+    /// <summary>Settings files (.sco/.sev and the option file) written and read back.</summary>
     public class SettingFileTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "SettingFileTests-" + Guid.NewGuid().ToString("N"));
