@@ -90,6 +90,30 @@ namespace StickAnalyzerForCan.Tests
         }
 
         [Fact]
+        public void RangeSavedAgainOverTwoFilesReplacesBoth()
+        {
+            Main main = TestProgram.Start();
+            string source = Path.Combine(Folder, "roll_1.txt");
+            WriteLog(source, RecordedLines(main));
+            Open(main, source, 1);
+            FieldInfo linesPerFile = typeof(LogFileManagemnt).GetField("writeTmpFileSize", BindingFlags.NonPublic | BindingFlags.Instance);
+            object before = linesPerFile.GetValue(main.logFileManagement);
+            linesPerFile.SetValue(main.logFileManagement, 12u);
+            try
+            {
+                Save(main, Path.Combine(Folder, "rollAgain.txt"), 2, 20);
+                Save(main, Path.Combine(Folder, "rollAgain.txt"), 2, 20);
+            }
+            finally
+            {
+                linesPerFile.SetValue(main.logFileManagement, before);
+            }
+
+            AssertFrames(Path.Combine(Folder, "rollAgain_1.txt"), 95, 2, 13);
+            AssertFrames(Path.Combine(Folder, "rollAgain_2.txt"), 95, 14, 20);
+        }
+
+        [Fact]
         public void OpenedLogBringsBackItsStatisticsAndBusLoad()
         {
             Main main = TestProgram.Start();
@@ -111,6 +135,23 @@ namespace StickAnalyzerForCan.Tests
             string[] last = loadLines.Last().Split(' ');
             Assert.Equal(int.Parse(last[0]) + 1, table.Length);
             Assert.Equal(float.Parse(last[1]), table[table.Length - 1].busLoad);
+        }
+
+        [Fact]
+        public void LogWhoseStatisticsFileHasABusLoadLineWithoutItsLoadStillOpens()
+        {
+            Main main = TestProgram.Start();
+            string source = Path.Combine(Folder, "dmg_1.txt");
+            WriteLog(source, RecordedLines(main));
+            File.WriteAllText(Path.Combine(Folder, "dmgStatistics.txt"), string.Concat(Enumerable.Repeat("0\n", 14)) + "12/18/2026 00:00:00\n5\n");
+            // A monitoring run leaves the graph's collect list empty.
+            main.MonitorStart();
+            main.MonitorStop();
+
+            Open(main, source, 1);
+
+            Assert.Equal(20UL, TraceView.Instance.ReceptionNumber);
+            Assert.Single(EventManager.Instance.BusLoadArray);
         }
 
         [Fact]

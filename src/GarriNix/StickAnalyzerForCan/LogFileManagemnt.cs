@@ -677,8 +677,8 @@ namespace GarriNix.StickAnalyzerForCan
                 #endregion
 
                 #region 一行目取得
-                // The target file starts with overwrite (append false). The rollover files that
-                // follow are opened in append mode.
+                // The target file and the rollover files that follow are opened with overwrite
+                // (append false).
                 counter3 -= 1;
                 //indexを格納し、保存先のファイルを作成する
                 if (extension == TXT_EXTENSION)
@@ -831,7 +831,7 @@ namespace GarriNix.StickAnalyzerForCan
                                         streamWriter.Close();
                                         saveFileCounter++;
                                         counter2 = 0;
-                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + TXT_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + TXT_EXTENSION, false, Encoding.GetEncoding("Shift_JIS"));
                                     }
                                 }
                                 #endregion
@@ -933,7 +933,7 @@ namespace GarriNix.StickAnalyzerForCan
                                         streamWriter.Close();
                                         saveFileCounter++;
                                         counter2 = 0;
-                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + CSV_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + CSV_EXTENSION, false, Encoding.GetEncoding("Shift_JIS"));
                                     }
                                 }
                                 #endregion
@@ -1038,7 +1038,7 @@ namespace GarriNix.StickAnalyzerForCan
                                         streamWriter.Close();
                                         saveFileCounter++;
                                         counter2 = 0;
-                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + TXT_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + TXT_EXTENSION, false, Encoding.GetEncoding("Shift_JIS"));
                                     }
                                 }
                                 #endregion
@@ -1068,7 +1068,7 @@ namespace GarriNix.StickAnalyzerForCan
                                         streamWriter.Close();
                                         saveFileCounter++;
                                         counter2 = 0;
-                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + CSV_EXTENSION, true, Encoding.GetEncoding("Shift_JIS"));
+                                        streamWriter = new StreamWriter(fileNameString + "_" + saveFileCounter + CSV_EXTENSION, false, Encoding.GetEncoding("Shift_JIS"));
                                     }
                                 }
                                 #endregion
@@ -1526,15 +1526,14 @@ namespace GarriNix.StickAnalyzerForCan
                             stringOneLine = readString[i].Split(' ');
 
 
-                            // A line with no space throws on stringOneLine[1] instead of returning
-                            // the error code.
+                            // A line with no space returns the error code like a bad number.
                             if (!int.TryParse(stringOneLine[0], out timeElement))
                             {
                                 return STATISTICS_INFO_READ_CONTENT_ERROR;
                             }
                             busLoadStruct.timeElement = int.Parse(stringOneLine[0]);
 
-                            if (!float.TryParse(stringOneLine[1], out busLoad))
+                            if (stringOneLine.Length < 2 || !float.TryParse(stringOneLine[1], out busLoad))
                             {
                                 return STATISTICS_INFO_READ_CONTENT_ERROR;
                             }

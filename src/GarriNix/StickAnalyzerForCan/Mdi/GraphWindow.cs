@@ -285,7 +285,7 @@ namespace GarriNix.StickAnalyzerForCan.Mdi
             this.busLoadArray[0].busLoad = 0f;
             this.busLoadArray[0].timeElement = 0;
 
-            if (0 != this.busSharaStructArray.Count || !type)
+            if (0 != this.busSharaStructArray.Count)
             {
                 switch (type)
                 {
