@@ -127,6 +127,7 @@ namespace StickAnalyzerForCan.Tests
         [InlineData("[CANSetting]\nCANSpeed=0\nCANMode=1\nCANBaudRate=4000\nCANDetalisChack=False\nCANPriscara=2\nCANPropSegment=7\nCANPhaseSegment1=4\nCANPhaseSegment2=4\nCANSynchronizedJampWidth=1\nCANSampling=75\n", true)]
         [InlineData("Notes, no settings.\nA = B\n", true)]
         [InlineData("Notes, no settings.\nA = B\n", false)]
+        [InlineData("[RxTotal]\nNumber=1\n[TxTotal]\nNumber=0\n[RxEvent1]\nRxEventContent=5\nRxFrame=0\nRxIDE=0\nRxID=123\nRxDLC=-1\nRxData=\nRxBackColor=255 0\nRxFontColor=0 0 0\nRxExtra=\n", false)]
         public void FileThatIsNoValidSettingShowsTheReadErrorAndKeepsTheSettings(string text, bool canFile)
         {
             Main main = TestProgram.Start();
@@ -170,6 +171,13 @@ namespace StickAnalyzerForCan.Tests
                 Assert.Equal(written[i].Width, read[i].Width);
                 Assert.Equal(written[i].Location, read[i].Location);
             }
+
+            // A location without its comma is a bad setting, reported as such.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("TraceLocation=200,424", "TraceLocation=200"));
+            SettingFileResult result = SettingFileResult.Success;
+            List<string> titles = CloseMessageBoxes(() => result = SettingManager.Instance.ReadMdiWindowState(path, ref read));
+            Assert.Equal(SettingFileResult.FileContentIllegalError, result);
+            Assert.All(titles, title => Assert.Equal(StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle, title));
         }
 
         /// <summary>CAN設定、受信ID(1と10)、受信・送信イベント各1件を設定する</summary>

@@ -936,13 +936,13 @@ namespace GarriNix.StickAnalyzerForCan.Setting
                 receiveEvent.BackColor = new byte[3];
 
                 // Colors are stored as space-separated components. Split with a single space
-                // yields empty entries for doubled spaces, and those fail to parse. Fewer than
-                // three parts throws IndexOutOfRangeException, not the error dialog.
+                // yields empty entries for doubled spaces, and those fail to parse, as do fewer
+                // than three parts.
                 String[] colors = section.Dictionary[SettingFileLibrary.KEY_RECEIVE_EVENT_BACK_COLOR].Split(new char[] { ' ' });
 
                 for (int i = 0; i < 3; i++)
                 {
-                    if (tryParse(colors[i], 0, 255, out value_s))
+                    if (i < colors.Length && tryParse(colors[i], 0, 255, out value_s))
                     {
                         receiveEvent.BackColor[i] = (byte)value_s;
                     }
@@ -959,7 +959,7 @@ namespace GarriNix.StickAnalyzerForCan.Setting
 
                 for (int i = 0; i < 3; i++)
                 {
-                    if (tryParse(colors[i], 0, 255, out value_s))
+                    if (i < colors.Length && tryParse(colors[i], 0, 255, out value_s))
                     {
                         receiveEvent.FontColor[i] = (byte)value_s;
                     }
@@ -1059,101 +1059,110 @@ namespace GarriNix.StickAnalyzerForCan.Setting
 
             if (result == SettingFileResult.Success)
             {
-                String[] location = new String[2];
-
-                states[0] = new MdiWindowsState();
-
-                // Only the exact strings "Normal" and "Maximized" are recognized, and anything
-                // else, including differently cased text, becomes Minimized.
-                if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE] == "Normal")
+                try
                 {
-                    states[0].WindowState = FormWindowState.Normal;
+                    String[] location = new String[2];
+
+                    states[0] = new MdiWindowsState();
+
+                    // Only the exact strings "Normal" and "Maximized" are recognized, and anything
+                    // else, including differently cased text, becomes Minimized.
+                    if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE] == "Normal")
+                    {
+                        states[0].WindowState = FormWindowState.Normal;
+                    }
+                    else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE] == "Maximized")
+                    {
+                        states[0].WindowState = FormWindowState.Maximized;
+                    }
+                    else
+                    {
+                        states[0].WindowState = FormWindowState.Minimized;
+                    }
+
+                    // int.Parse throws on malformed sizes or locations, and the catch below shows
+                    // the error dialog for a damaged window section, as for any other bad field.
+                    states[0].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE_HEIGHT]);
+                    states[0].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE_WIDTH]);
+
+                    // Location is stored as "x,y". Fewer than two parts throws
+                    // IndexOutOfRangeException, caught below.
+                    location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE_LOCATION].Split(new char[] { ',' });
+
+                    states[0].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
+
+                    states[1] = new MdiWindowsState();
+
+                    if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH] == "Normal")
+                    {
+                        states[1].WindowState = FormWindowState.Normal;
+                    }
+                    else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH] == "Maximized")
+                    {
+                        states[1].WindowState = FormWindowState.Maximized;
+                    }
+                    else
+                    {
+                        states[1].WindowState = FormWindowState.Minimized;
+                    }
+
+                    states[1].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH_HEIGHT]);
+                    states[1].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH_WIDTH]);
+
+                    location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH_LOCATION].Split(new char[] { ',' });
+
+                    states[1].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
+
+                    states[2] = new MdiWindowsState();
+
+                    if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST] == "Normal")
+                    {
+                        states[2].WindowState = FormWindowState.Normal;
+                    }
+                    else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST] == "Maximized")
+                    {
+                        states[2].WindowState = FormWindowState.Maximized;
+                    }
+                    else
+                    {
+                        states[2].WindowState = FormWindowState.Minimized;
+                    }
+
+                    states[2].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST_HEIGHT]);
+                    states[2].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST_WIDTH]);
+
+                    location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST_LOCATION].Split(new char[] { ',' });
+
+                    states[2].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
+
+                    states[3] = new MdiWindowsState();
+
+                    if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS] == "Normal")
+                    {
+                        states[3].WindowState = FormWindowState.Normal;
+                    }
+                    else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS] == "Maximized")
+                    {
+                        states[3].WindowState = FormWindowState.Maximized;
+                    }
+                    else
+                    {
+                        states[3].WindowState = FormWindowState.Minimized;
+                    }
+
+                    states[3].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS_HEIGHT]);
+                    states[3].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS_WIDTH]);
+
+                    location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS_LOCATION].Split(new char[] { ',' });
+
+                    states[3].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
                 }
-                else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE] == "Maximized")
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is IndexOutOfRangeException)
                 {
-                    states[0].WindowState = FormWindowState.Maximized;
+                    states = new MdiWindowsState[4];
+                    showErrorMessage(StickAnalyzerForCanMessageResources.SettingFileReadError, StickAnalyzerForCanMessageResources.SettingFileReadErrorTitle);
+                    return SettingFileResult.FileContentIllegalError;
                 }
-                else
-                {
-                    states[0].WindowState = FormWindowState.Minimized;
-                }
-
-                // int.Parse throws on malformed sizes or locations instead of showing the error
-                // dialog, so a damaged window section raises an exception to the caller.
-                states[0].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE_HEIGHT]);
-                states[0].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE_WIDTH]);
-
-                // Location is stored as "x,y". Fewer than two parts throws
-                // IndexOutOfRangeException.
-                location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_TRACE_LOCATION].Split(new char[] { ',' });
-
-                states[0].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
-
-                states[1] = new MdiWindowsState();
-
-                if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH] == "Normal")
-                {
-                    states[1].WindowState = FormWindowState.Normal;
-                }
-                else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH] == "Maximized")
-                {
-                    states[1].WindowState = FormWindowState.Maximized;
-                }
-                else
-                {
-                    states[1].WindowState = FormWindowState.Minimized;
-                }
-
-                states[1].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH_HEIGHT]);
-                states[1].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH_WIDTH]);
-
-                location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_GRAPH_LOCATION].Split(new char[] { ',' });
-
-                states[1].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
-
-                states[2] = new MdiWindowsState();
-
-                if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST] == "Normal")
-                {
-                    states[2].WindowState = FormWindowState.Normal;
-                }
-                else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST] == "Maximized")
-                {
-                    states[2].WindowState = FormWindowState.Maximized;
-                }
-                else
-                {
-                    states[2].WindowState = FormWindowState.Minimized;
-                }
-
-                states[2].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST_HEIGHT]);
-                states[2].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST_WIDTH]);
-
-                location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_SEND_EVENT_LIST_LOCATION].Split(new char[] { ',' });
-
-                states[2].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
-
-                states[3] = new MdiWindowsState();
-
-                if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS] == "Normal")
-                {
-                    states[3].WindowState = FormWindowState.Normal;
-                }
-                else if (section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS] == "Maximized")
-                {
-                    states[3].WindowState = FormWindowState.Maximized;
-                }
-                else
-                {
-                    states[3].WindowState = FormWindowState.Minimized;
-                }
-
-                states[3].Height = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS_HEIGHT]);
-                states[3].Width = int.Parse(section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS_WIDTH]);
-
-                location = section.Dictionary[SettingFileLibrary.KEY_WINDOW_STATE_STATISTICS_LOCATION].Split(new char[] { ',' });
-
-                states[3].Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
             }
             else
             {
