@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using GarriNix.StickAnalyzerForCan.Device;
+using GarriNix.StickAnalyzerForCan.Resources;
 using GarriNix.StickAnalyzerForCan.OldSdk.Ftdi;
 using GarriNix.StickAnalyzerForCan.Utility.Converter;
 using Xunit;
@@ -38,6 +41,46 @@ namespace StickAnalyzerForCan.Tests
             {
                 DeviceManager.Instance.Close();
             }
+        }
+
+        [Fact]
+        public void UploadPressedAgainWhileTheStickIsBusyStartsNoSecondUpdate()
+        {
+            string path = WriteFile("busy.hex", Intel(0x0010, 0x00, new byte[] { 1 }), Intel(0, 0x01, new byte[0]));
+            // Holding the stick's lock keeps the update thread waiting, as a slow stick would.
+            object stick = typeof(DeviceManager).GetField("FTDI_ACCESS_LOCK_OBJECT", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            List<string> titles = new List<string>();
+            using (UpdateWindow window = new UpdateWindow())
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+            using (System.Windows.Forms.Timer again = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                window.Controls["textBox1"].Text = path;
+                Button upload = (Button)window.Controls["OK_BUTTON"];
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm" && form.Visible).ToList())
+                    {
+                        titles.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                again.Tick += (s, e) =>
+                {
+                    again.Stop();
+                    upload.PerformClick();
+                    Monitor.Exit(stick);
+                };
+                window.Show();
+                Monitor.Enter(stick);
+                closer.Start();
+                again.Start();
+                upload.PerformClick();
+            }
+
+            Assert.Contains(StickAnalyzerForCanMessageResources.UploadSuccessTitle, titles);
+            Assert.DoesNotContain(StickAnalyzerForCanMessageResources.FtdiAccessErrorTitle, titles);
+            Assert.Equal(512, FtdiController.Stick.FirmwareBytes);
+            Assert.False(DeviceManager.Instance.IsOpen);
         }
 
         [Fact]

@@ -177,6 +177,8 @@ namespace GarriNix.StickAnalyzerForCan.Device
 				// アップロードを実行する
 				try
 				{
+					// The messages pumped below would let a second click start another update.
+					this.OK_BUTTON.Enabled = false;
 					// The device must be open before the worker thread starts. It is closed below
 					// only when this open succeeded, so a failed open is never followed by a
 					// close.
