@@ -616,6 +616,7 @@ namespace GarriNix.StickAnalyzerForCan.Event.ReceiveEvent
 						}
 						catch
 						{
+							RxEventArray.RemoveAt(RxEventArray.Count - 1);
 						}
 						break;
 
