@@ -62,8 +62,8 @@ namespace GarriNix.StickAnalyzerForCan.Utility.Debug {
             // A second Start while already started is ignored, so the first path stays in use
             // until Stop.
             if (!this.IsStart) {
-                this.IsStart = true;
                 this.streamWriter = new StreamWriter(File.Open(path, FileMode.OpenOrCreate, FileAccess.Write));
+                this.IsStart = true;
             }
         }
 
